@@ -1,0 +1,12 @@
+using System.Collections; using System.Collections.Generic; using UnityEngine; public class ResultPlaneAnimation : MonoBehaviour { public static Dictionary<string, Color>charDict; private bool []boolArray; public GameObject[]Slot;BingoGameLogic bingoLogic; void Awake () { charDict=new Dictionary<string,Color>(); charDict.Add ("B",Color.magenta); charDict.Add ("I",Color.green); charDict.Add ("N",Color.magenta); charDict.Add ("G",Color.green); charDict.Add ("O",Color.magenta); } void Start () { boolArray=new bool[Slot.Length]; InitSlotGravity(); bingoLogic=(BingoGameLogic)FindObjectOfType(typeof(BingoGameLogic));
+    } public void  PlayButton () { InitSlotGravity(); if(isSlotPlayable()){Play();}
+    } bool isSlotPlayable () { foreach(bool val in boolArray){ if(!val){ return false;} } return true; } public void stopBonusImageAnim () { Slot[5].GetComponent<SlotScript>().StopAnimatingBonusSlot(); } void ResetAllSlots(){ for(int i=0;i<Slot.Length;++i){ Slot[i].gameObject.GetComponent<SlotScript>().ResetSlot();} } void InitSlotGravity () { for(int i=0;i<Slot.Length;++i){ boolArray[i]=Slot[i].GetComponent<SlotScript>().SlotGravity();} } void Play () {
+    for(int i=1;i<=Slot.Length;++i) { switch(i) { case 1 :if(bingoLogic.m_iResult1!=0){ Slot[i-1].GetComponent<SlotScript>().SetTargetText(bingoLogic.m_iResult1.ToString());}else{
+        Slot[i-1].GetComponent<SlotScript>().SetTargetText("B",charDict["B"]);
+    } ; break; case 2 :if(bingoLogic.m_iResult2!=0){ Slot[i-1].GetComponent<SlotScript>().SetTargetText(bingoLogic.m_iResult2.ToString());}else{
+        Slot[i-1].GetComponent<SlotScript>().SetTargetText("I",charDict["I"]);
+    } ; break; case 3 :if(bingoLogic.m_iResult3!=0){ Slot[i-1].GetComponent<SlotScript>().SetTargetText(bingoLogic.m_iResult3.ToString());}else{
+        Slot[i-1].GetComponent<SlotScript>().SetTargetText("N",charDict["N"]);
+    } ; break; case 4 :if(bingoLogic.m_iResult4!=0){ Slot[i-1].GetComponent<SlotScript>().SetTargetText(bingoLogic.m_iResult4.ToString());}else{
+        Slot[i-1].GetComponent<SlotScript>().SetTargetText("G",charDict["G"]);
+    } ; break; case 5 :if(bingoLogic.m_iResult5!=0){ Slot[i-1].GetComponent<SlotScript>().SetTargetText(bingoLogic.m_iResult5.ToString());}else{Slot[i-1].GetComponent<SlotScript>().SetTargetText("O",charDict["O"]);}break;case 6:Slot[i-1].GetComponent<SlotScript>().SetTargetText((bingoLogic.m_sBonus=="true"?"BONUS":"NORMAL"));break;default : print ("Inside ResultPlanScript and its not working"); break; } } } }

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class SpAm18TimerCloseCam : MonoBehaviour {
+	public Transform camPosition;
+	public Transform targetPos;
+	private Vector3 currCamPos;
+	public bool m_bGetBallPos;
+	void Awake () {
+		currCamPos = camPosition.position;
+	}
+
+	void Update () {
+		if (m_bGetBallPos)
+		{
+			Vector3 direction = (targetPos.position - camPosition.position).normalized;
+	        camPosition.rotation = Quaternion.Slerp(camPosition.rotation, Quaternion.LookRotation(direction), Time.deltaTime * 10f);
+		}
+	}
+	
+	public void SetCamPosition ()
+	{
+		m_bGetBallPos = true;
+	}
+}

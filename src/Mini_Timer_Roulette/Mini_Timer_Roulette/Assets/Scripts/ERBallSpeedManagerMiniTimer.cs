@@ -1,0 +1,111 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class ERBallSpeedManagerMiniTimer : MonoBehaviour {
+
+	public float _angularVelocity = -3f;
+	public float _releaseDelay = 1f;
+	public float mRunningTime = 0;
+	public float rotSpeed = 2.0f;
+
+	public int numberToStop;
+		
+	public Transform _ball, _basePos;
+	public Transform[] allPos;
+	public Transform innerWheel;
+	public Transform middle;
+
+	public bool hasBallStop;
+	public bool bMoveTowards;
+	public bool bIsSpAmRoulette;
+	
+	public float speed;
+
+	Dictionary < string, Transform > allNumbers;
+	ERCloseCamMiniTimer closeCam;
+
+	public float BallDistance;
+	public bool Ballfall;
+	public bool ballRotate;
+
+	private bool m_bFirstRotation = true;
+
+	void Awake () {
+		allPos = new Transform[innerWheel.childCount];
+		allNumbers = new Dictionary<string, Transform>();
+		for (int i=0; i<allPos.Length; i++) {
+			allPos[i] = innerWheel.GetChild(i);
+			allNumbers.Add(allPos[i].gameObject.name, allPos[i]);
+		}
+		if (bIsSpAmRoulette) {
+			closeCam = GameObject.Find("GameLogic").GetComponent<ERCloseCamMiniTimer>();
+		}
+	}
+	// Use this for initialization
+	void Start () {
+	}
+
+
+
+
+	void FixedUpdate(){
+		BallDistance = Vector3.Distance (_basePos.position, _ball.position);
+
+		if(BallDistance <= 0.4f && Ballfall && !(_ball.parent==null)){
+			_ball.GetComponent<Rigidbody>().isKinematic = false;
+			bMoveTowards = true;
+		}
+		if(!_ball.GetComponent<Rigidbody>().isKinematic && !ballRotate) {
+			_ball.RotateAround(middle.position,-Vector3.up,rotSpeed*0.5f);
+		}
+	}
+
+
+	public void SetPosition(int _numberToStop) {
+		numberToStop = _numberToStop; 
+		_basePos = allNumbers[numberToStop.ToString()];
+		if (bIsSpAmRoulette) {
+			closeCam.targetPos = _basePos;
+		}
+		_ball.GetComponent<Rigidbody>().freezeRotation = false;
+
+	}
+
+	IEnumerator StartRotating()
+	{
+
+		while (mRunningTime <= _releaseDelay) {
+			mRunningTime += Time.deltaTime;
+			yield return null;
+		}
+
+		Ballfall = true;
+	}
+	
+	public void OnBallAddVelocity() {
+		gameObject.GetComponent<Rigidbody>().isKinematic = false;
+		_ball.GetComponent<Rigidbody>().isKinematic = true;
+
+		speed = 2;
+		rotSpeed = 2;
+		mRunningTime = 0f;
+		hasBallStop = false;
+		bMoveTowards = false;
+		_ball.parent = transform;
+		_ball.localScale = new Vector3(0.4f,0.4f,0.4f);
+
+		GetComponent<Rigidbody>().AddRelativeTorque(-Vector3.up * _angularVelocity*2, ForceMode.Acceleration);
+		enabled = true;
+		ballRotate = false;
+		
+		if (m_bFirstRotation) {
+			_releaseDelay = 4f;
+		} else {
+			_releaseDelay = 4f;
+		}
+		m_bFirstRotation = false;
+		
+		StartCoroutine(StartRotating());
+	}
+}

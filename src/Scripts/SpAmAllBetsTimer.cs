@@ -1,0 +1,214 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using System.Collections;
+
+public class SpAmAllBetsTimer : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerClickHandler
+{
+    public enum BetType
+    {
+        OTHER,
+        STRAIGHT,
+        SPLIT,
+        STREET,
+        CORNER,
+        ZERO,
+        LINE,
+        DOZEN,
+        COLUMN,
+        COLORUP
+    }
+
+    public BetType betType;
+
+    public int maxBetLimit;
+    public int minBetLimit;
+
+    SpAmGameLogicTimer gameLogic;
+
+    string betPos;
+
+    public bool bIsRed = true;
+
+    public Collider thisCollider;
+
+    bool m_bPressed;
+    bool m_bRemoveBet;
+    float m_fTimer;
+    void Awake()
+    {
+        gameLogic = GameObject.FindGameObjectWithTag("GameController").GetComponent<SpAmGameLogicTimer>();
+    }
+
+    void Start()
+    {
+        betPos = this.gameObject.name;
+        thisCollider = GetComponent<Collider>();
+    }
+
+    void OnClick()
+    {
+        if (gameLogic.isWheelRotating)
+        {
+            gameLogic.ShowTweenLabel("Please wait");
+            return;
+        }
+        if (gameLogic.isRefreshChips)
+        {
+            gameLogic.ShowTweenLabel("Accept Refresh Amount");
+            return;
+        }
+        if (gameLogic.BetAcceptFlag)
+        {
+            if (gameLogic.rebetButton.active)
+            {
+                gameLogic.ShowTweenLabel("Please Click on Rebet button");
+                return;
+            }
+            if (gameLogic.getDBalance() <= 0)
+            {
+                gameLogic.ShowTweenLabel("Insufficient Balance To Place Bet ");
+            }
+            if (gameLogic.BetAmt() == 0)
+            {
+                gameLogic.ShowTweenLabel("Please select a Chip before placing bets!");
+                return;
+            }
+
+            if (m_bRemoveBet)
+            {
+                gameLogic.RemoveBet((int)betType, betPos);
+                return;
+            }
+
+            if ((gameLogic.BIsWheelRotating() == true || gameLogic.BIsTableMaxBetLimit() == true))
+            {
+                return;
+            }
+
+            gameLogic.AddSFSBetObject((int)betType, betPos, transform.position, ref thisCollider, this.minBetLimit, this.maxBetLimit);
+        }
+        else
+        {
+            gameLogic.ShowTweenLabel("No More Play Please");
+            return;
+        }
+    }
+
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        if (eventData.button == PointerEventData.InputButton.Right)
+        {
+            OnRightClick();
+        }
+    }
+    void OnRightClick()
+    {
+        if (gameLogic.isWheelRotating)
+        {
+            gameLogic.ShowTweenLabel("Please wait");
+            return;
+        }
+        if (gameLogic.isRefreshChips)
+        {
+            gameLogic.ShowTweenLabel("Accept Refresh Amount");
+            return;
+        }
+        if (gameLogic.BetAcceptFlag)
+        {
+            if (gameLogic.rebetButton.active)
+            {
+                gameLogic.ShowTweenLabel("Please Click on Rebet button");
+                return;
+            }
+            if (gameLogic.getDBalance() <= 0)
+            {
+                gameLogic.ShowTweenLabel("Insufficient Balance To Place Bet ");
+            }
+            if (gameLogic.BetAmt() == 0)
+            {
+                gameLogic.ShowTweenLabel("Please select a Chip before placing bets!");
+                return;
+            }
+
+            gameLogic.RemoveBet((int)betType, betPos);
+        }
+    }
+
+    public void OnPointerExit(PointerEventData eventData)
+    {
+    }
+    public void OnPointerEnter(PointerEventData eventData)
+    {
+    }
+
+    private void Update()
+    {
+        if (Input.touchCount > 0)
+        {
+            Touch touch = Input.GetTouch(0);
+            if (touch.phase == TouchPhase.Began)
+            {
+                m_bPressed = true;
+            }
+            if (touch.phase == TouchPhase.Ended)
+            {
+                m_bPressed = false;
+                m_bRemoveBet = false;
+                m_fTimer = 0;
+            }
+            if (m_bPressed == true)
+            {
+                m_fTimer += Time.deltaTime;
+                if (m_fTimer >= 0.5f)
+                {
+                    m_bRemoveBet = true;
+                }
+            }
+        }
+    }
+
+    IEnumerator TurnOffCollider()
+    {
+        yield return new WaitForSeconds(1f);
+        thisCollider.enabled = false;
+    }
+
+    public void RCRemoveBet()
+    {
+        if (gameLogic.isWheelRotating)
+        {
+            gameLogic.ShowTweenLabel("Please wait");
+            return;
+        }
+        if (gameLogic.isRefreshChips)
+        {
+            gameLogic.ShowTweenLabel("Accept Refresh Amount");
+            return;
+        }
+        if (gameLogic.BetAcceptFlag)
+        {
+            if (gameLogic.rebetButton.active)
+            {
+                gameLogic.ShowTweenLabel("Please Click on Rebet button");
+                return;
+            }
+            if (gameLogic.getDBalance() <= 0)
+            {
+                gameLogic.ShowTweenLabel("Insufficient Balance To Place Bet ");
+            }
+            if (gameLogic.BetAmt() == 0)
+            {
+                gameLogic.ShowTweenLabel("Please select a Chip before placing bets!");
+                return;
+            }
+            gameLogic.RemoveBet((int)betType, betPos);
+        }
+    }
+
+    [ContextMenu("ChangeLabel")]
+    void ChangeLabel()
+    {
+        transform.GetComponentInChildren<Text>().text = gameObject.name;
+    }
+}
