@@ -30,8 +30,8 @@ public class NetworkManager : MonoBehaviour
     private int lucky36timervalue = 64;
     private int specialroulette12value = 44;
     private int rouletteminitimervalue = 54;
-    string xmlFileNamePath = "http://downloads.gamehost.example/versionxml/lobbyDetails.xml";
-    string urltoping = "http://google.co.in";
+    public string xmlFileNamePath = "http://downloads.gamehost.example/versionxml/lobbyDetails.xml";
+    public string urltoping = "http://google.co.in", urltoping2 = "http://www.bing.com", urltoping3 = "http://www.ask.com";
     private int remoteversion = -1;
     private int localversion = 50;
     private int vexe = 370;
@@ -467,7 +467,7 @@ public class NetworkManager : MonoBehaviour
 
     public bool networkTest()
     {
-        string[] serverlist = new string[] { urltoping, "http://www.bing.com", "http://www.ask.com" };
+        string[] serverlist = new string[] { urltoping, urltoping2, urltoping3 };
         bool returnval = false;
         for (int i = 0; (i < serverlist.Count()) && (returnval == false); returnval = netTest(serverlist[i]), i++) ;
         return returnval;
