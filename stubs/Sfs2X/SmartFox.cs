@@ -31,9 +31,7 @@ namespace Sfs2X
 		public bool ThreadSafeMode { get; set; }
 		public bool IsConnected { get { lock (sync) return connected; } }
 		public Room LastJoinedRoom { get { lock (sync) return lastJoinedRoom; } }
-		public User MySelf { get { lock (sync) return mySelf; } }
 		Room lastJoinedRoom;
-		User mySelf;
 
 		public Room GetRoomByName(string name)
 		{
@@ -84,12 +82,13 @@ namespace Sfs2X
 				SFSObject msg;
 				while ((msg = Codec.ReadFrame(c.GetStream())) != null) Receive(msg);
 			}
-			catch (Exception e) { Log("connection ended: " + e.Message); }
+			catch (Exception) { }
 			lock (sync)
 			{
 				if (gen != generation) return;
 				Drop();
 			}
+			Log("connection lost");
 			Raise(SFSEvent.CONNECTION_LOST, "reason", "unknown");
 		}
 
@@ -100,7 +99,6 @@ namespace Sfs2X
 			client = null;
 			stream = null;
 			lastJoinedRoom = null;
-			mySelf = null;
 			rooms.Clear();
 		}
 
@@ -112,7 +110,6 @@ namespace Sfs2X
 					var user = new User(msg.GetInt("id"), msg.GetUtfString("user"));
 					lock (sync)
 					{
-						mySelf = user;
 						rooms.Clear();
 						ISFSArray list = msg.GetSFSArray("rooms");
 						for (int i = 0; i < list.Count; i++)
@@ -132,8 +129,6 @@ namespace Sfs2X
 					{
 						int id = msg.GetInt("id");
 						if (!rooms.TryGetValue(id, out room)) rooms[id] = room = new Room(id, msg.GetUtfString("name"));
-						if (lastJoinedRoom != null) lastJoinedRoom.IsJoined = false;
-						room.IsJoined = true;
 						lastJoinedRoom = room;
 					}
 					Raise(SFSEvent.ROOM_JOIN, "room", room);
@@ -143,7 +138,7 @@ namespace Sfs2X
 					break;
 				case "left":
 					lock (sync)
-						if (lastJoinedRoom != null && lastJoinedRoom.Id == msg.GetInt("id")) { lastJoinedRoom.IsJoined = false; lastJoinedRoom = null; }
+						if (lastJoinedRoom != null && lastJoinedRoom.Id == msg.GetInt("id")) lastJoinedRoom = null;
 					break;
 				case "ext":
 					Raise(SFSEvent.EXTENSION_RESPONSE, "cmd", msg.GetUtfString("cmd"), "params", (SFSObject)msg.GetSFSObject("params"));
@@ -214,7 +209,6 @@ namespace Sfs2X
 					listeners.TryGetValue(e.Type, out d);
 				}
 				if (d == null) continue;
-				e.Target = this;
 				d(e);
 			}
 		}

@@ -14,8 +14,7 @@ namespace Sfs2X.Core
 		}
 
 		public string Type { get; private set; }
-		public IDictionary<string, object> Params { get; set; }
-		public object Target { get; set; }
+		public IDictionary<string, object> Params { get; private set; }
 
 		public override string ToString() { return Type; }
 	}

@@ -6,7 +6,6 @@ namespace Sfs2X.Entities
 		public Room(int id, string name) { Id = id; Name = name; }
 		public int Id { get; private set; }
 		public string Name { get; private set; }
-		public bool IsJoined { get; internal set; }
 		public override string ToString() { return "[Room: " + Name + ", Id: " + Id + "]"; }
 	}
 
