@@ -71,8 +71,12 @@ namespace Sfs2X
 			}
 			catch (Exception e)
 			{
-				lock (sync) if (gen == generation) { client = null; }
 				c.Close();
+				lock (sync)
+				{
+					if (gen != generation) return;
+					client = null;
+				}
 				Log("connect failed: " + e.Message);
 				Raise(SFSEvent.CONNECTION, "success", false);
 				return;
@@ -80,7 +84,11 @@ namespace Sfs2X
 			try
 			{
 				SFSObject msg;
-				while ((msg = Codec.ReadFrame(c.GetStream())) != null) Receive(msg);
+				while ((msg = Codec.ReadFrame(c.GetStream())) != null)
+				{
+					lock (sync) if (gen != generation) return;
+					Receive(msg);
+				}
 			}
 			catch (Exception) { }
 			lock (sync)
