@@ -34,6 +34,7 @@ namespace Host
 			Engine.Build(Engine.scenes[0].Key);
 			clock.Restart();
 			gameSeconds = 0;
+			Frame();
 		}
 
 		public void Stop()
@@ -59,6 +60,9 @@ namespace Host
 		{
 			for (double t = 0; t < seconds - 1e-6 && !Quit; t += Engine.fixedDeltaTime) Frame();
 		}
+
+		// A Text called "Text" shows under the name of what it labels.
+		static string Name(Text t) { return t.name == "Text" && t.transform.parent != null ? t.transform.parent.name : t.name; }
 
 		Dictionary<Text, string> Texts()
 		{
@@ -90,7 +94,8 @@ namespace Host
 					else Say("wait takes seconds");
 					break;
 				case "show":
-					foreach (KeyValuePair<Text, string> t in Texts()) Say(t.Key.name + ": " + t.Value);
+					foreach (KeyValuePair<Text, string> t in Texts()) Say(Name(t.Key) + ": " + t.Value);
+					Say("buttons: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Button>().Select(Label)));
 					return;
 				case "scene": Say("scene: " + Engine.sceneName); return;
 				case "quit": Engine.quitRequested = true; return;
@@ -100,7 +105,7 @@ namespace Host
 			if (Engine.sceneName != scene) Say("scene: " + Engine.sceneName);
 			string old;
 			foreach (KeyValuePair<Text, string> t in Texts())
-				if (!before.TryGetValue(t.Key, out old) || old != t.Value) Say(t.Key.name + ": " + t.Value);
+				if (!before.TryGetValue(t.Key, out old) || old != t.Value) Say(Name(t.Key) + ": " + t.Value);
 		}
 
 		// X is an object's name, or the visible label (text or picture) of a button.
@@ -119,6 +124,13 @@ namespace Host
 			return null;
 		}
 
+		static string Label(Button b)
+		{
+			Text t = b.GetComponentInChildren<Text>();
+			Image i = b.GetComponentsInChildren<Image>().LastOrDefault(m => m.sprite != null);
+			return t != null && t.text.Trim().Length > 0 ? t.text.Trim() : i != null ? i.sprite.name : b.name;
+		}
+
 		static bool Clickable(GameObject g) { return g.GetComponents<Component>().Any(c => c is IEventSystemHandler || c is Collider || Engine.Has(c, "OnClick")); }
 
 		void Click(string x, PointerEventData.InputButton button)
@@ -128,8 +140,7 @@ namespace Host
 			Input.mousePosition = Camera.main != null ? g.transform.position : Vector3.zero;
 			Input.Button((int)button, true);
 			PointerEventData data = new PointerEventData(EventSystem.current) { button = button, pointerPress = g };
-			ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerClickHandler);
-			if (button == PointerEventData.InputButton.Left)
+			if (ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerClickHandler) == null && button == PointerEventData.InputButton.Left)
 			{
 				g.SendMessage("OnClick");
 				if (g.GetComponent<Collider>() != null) { g.SendMessage("OnMouseDown"); g.SendMessage("OnMouseUp"); g.SendMessage("OnMouseUpAsButton"); }

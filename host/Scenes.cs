@@ -1,0 +1,82 @@
+// The host's scene list (build index 0 is the login) and the login and lobby scenes, built in code.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using static Host.Build;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static Game game;
+
+		public static void Register(Game g)
+		{
+			game = g;
+			Add("Login", Login);
+			Add("MainMenu", MainMenu);
+		}
+
+		static void Add(string name, Action build) { Engine.scenes.Add(new KeyValuePair<string, Action>(name, build)); }
+
+		// A room that no lobby tile names: joined as a tile would, through NetworkManager.JoinGameRoom.
+		public static void Join(string room)
+		{
+			GameObject nm = GameObject.FindWithTag("NetworkManager");
+			if (nm == null) Debug.Log("log in first");
+			else nm.GetComponent<NetworkManager>().JoinGameRoom(room);
+		}
+
+		static void Login()
+		{
+			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
+			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			NetworkManager nm = Obj("NetworkManager", null, typeof(NetworkManager)).Tagged("NetworkManager").GetComponent<NetworkManager>();
+			string web = "http://127.0.0.1:" + game.HttpPort + "/";
+			nm.serverPort = game.ServerPort;
+			nm.urltoping = web;
+			nm.urltoping2 = web + "bing";
+			nm.urltoping3 = web + "ask";
+			nm.xmlFileNamePath = web + "versionxml/lobbyDetails.xml";
+			Label("Title", canvas, "Casino");
+			nm.userName = Field("UserName", canvas);
+			nm.password = Field("Password", canvas);
+			nm.errorLabel = Label("ErrorLabel", canvas);
+			nm.Netcheck = Label("Netcheck", canvas);
+			Btn("Login", canvas, "Login", nm.LoginUser).gameObject.Tagged("Ticket");
+			Btn("Exit", canvas, "Exit", nm.quitApp);
+			Transform panel = Obj("UpdatePanel", canvas, typeof(RectTransform), typeof(Image)).Tagged("Disable").transform;
+			nm.updateslabel = Label("UpdatesLabel", panel);
+			nm.buttonok = Btn("Download", panel, "Download", nm.takeUpdates);
+			nm.quitapp = Btn("Quit", panel, "Quit", nm.quitApp);
+			Btn("CheckAgain", panel, "Check again", nm.checkNowNet);
+		}
+
+		static void MainMenu()
+		{
+			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
+			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			GameObject lobbyObj = Obj("Lobby", canvas, typeof(RectTransform), typeof(LobbyScript), typeof(Lobby));
+			LobbyScript lobby = lobbyObj.GetComponent<LobbyScript>();
+			Lobby simple = lobbyObj.GetComponent<Lobby>();
+			lobby.playerName = simple.playerName = Label("PlayerName", canvas);
+			lobby.realChips = simple.realChips = Label("RealChips", canvas);
+			Btn("Exit", canvas, "Exit", lobby.Exit);
+			Obj("BtnTop", canvas, typeof(RectTransform), typeof(Image), typeof(Animator));
+			Obj("BtnTop1", canvas, typeof(RectTransform), typeof(Image), typeof(Animator));
+			lobby.catLayout = Add<VerticalLayoutGroup>("Categories", canvas);
+			RectTransform list = Obj("GameList", canvas, typeof(RectTransform)).GetComponent<RectTransform>();
+			list.sizeDelta = new Vector2(700f, 500f);
+			lobby.gameGrid = Add<GridLayoutGroup>("GameGrid", list);
+			lobby.gameGrid.cellSize = new Vector2(150f, 150f);
+			lobby.gameGrid.spacing = new Vector2(20f, 20f);
+			GameObject category = Obj("Category", null, typeof(RectTransform), typeof(Image), typeof(CategoryBtnScript));
+			Add<Image>("catIcon", category.transform);
+			lobby.pfCategory = Prefab(category);
+			GameObject tile = Obj("Game", null, typeof(RectTransform), typeof(Image));
+			Label("Text", tile.transform);
+			lobby.pfGame = Prefab(tile);
+		}
+	}
+}
