@@ -1,21 +1,36 @@
 // The host's scene list (build index 0 is the login) and the login and lobby scenes, built in code.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using static Host.Build;
 
 namespace Host
 {
+	// Marks a scene builder; Args are handed to the builder, so one builder can serve several scenes.
+	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+	public class SceneAttribute : Attribute
+	{
+		public SceneAttribute(string name, params object[] args) { Name = name; Args = args.Length == 0 ? null : args; }
+		public string Name { get; private set; }
+		public object[] Args { get; private set; }
+	}
+
 	public static partial class Scenes
 	{
 		static Game game;
 
+		// Build index 0 is the login, 1 the lobby; each game family's file adds its scenes with [Scene("name")].
 		public static void Register(Game g)
 		{
 			game = g;
 			Add("Login", Login);
 			Add("MainMenu", MainMenu);
+			foreach (MethodInfo m in typeof(Scenes).GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).OrderBy(m => m.Name))
+				foreach (SceneAttribute a in m.GetCustomAttributes<SceneAttribute>())
+					Add(a.Name, () => m.Invoke(null, a.Args));
 		}
 
 		static void Add(string name, Action build) { Engine.scenes.Add(new KeyValuePair<string, Action>(name, build)); }

@@ -58,6 +58,13 @@ namespace Tests
 			return o + WaitFor("RealChips:") + Do("wait 0.1");
 		}
 
+		// From the start: log in, pick the lobby category (its picture's name) and the game tile (its label).
+		public string Enter(string category, string tile)
+		{
+			string o = Login() + Do("click " + category, "click " + tile);
+			return o + WaitFor("scene: ") + Do("wait 0.5");
+		}
+
 		public void Dispose()
 		{
 			Game.Stop();
