@@ -192,7 +192,7 @@ namespace UnityEngine.UI
 		public static ColorBlock defaultColorBlock { get { return new ColorBlock { normalColor = Color.white, highlightedColor = new Color(0.96f, 0.96f, 0.96f), pressedColor = new Color(0.78f, 0.78f, 0.78f), disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f), colorMultiplier = 1f, fadeDuration = 0.1f }; } }
 	}
 
-	public class Selectable : UIBehaviour
+	public class Selectable : UIBehaviour, IPointerEnterHandler, IPointerExitHandler
 	{
 		static readonly List<Selectable> live = new List<Selectable>();
 		public static List<Selectable> allSelectables { get { live.RemoveAll(s => !s); return live.Where(s => s.isActiveAndEnabled).ToList(); } }
@@ -203,6 +203,12 @@ namespace UnityEngine.UI
 		protected virtual void Awake() { if (!live.Contains(this)) live.Add(this); if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
 		public virtual bool IsInteractable() { return interactable; }
 		public virtual void Select() { EventSystem.current.SetSelectedGameObject(gameObject); }
+
+		// The pointer over it makes it highlighted while it is interactable (Unity's highlighted transition state).
+		internal bool pointerInside;
+		internal bool highlighted { get { return pointerInside && IsInteractable() && isActiveAndEnabled; } }
+		public virtual void OnPointerEnter(PointerEventData eventData) { pointerInside = true; }
+		public virtual void OnPointerExit(PointerEventData eventData) { pointerInside = false; }
 
 		// Navigation: the nearest selectable above or below on the screen.
 		Selectable Nearest(float dir)
