@@ -124,7 +124,7 @@ namespace Host
 			return null;
 		}
 
-		static string Label(Button b)
+		static string Label(Selectable b)
 		{
 			Text t = b.GetComponentInChildren<Text>();
 			Image i = b.GetComponentsInChildren<Image>().LastOrDefault(m => m.sprite != null);
@@ -156,6 +156,7 @@ namespace Host
 			else ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerExitHandler);
 			g.SendMessage("OnHover", enter);
 			if (g.GetComponent<Collider>() != null) g.SendMessage(enter ? "OnMouseEnter" : "OnMouseExit");
+			Say("highlighted: " + string.Join(", ", Selectable.allSelectables.Where(s => s.highlighted).Select(Label)));
 		}
 
 		void Type(string arg)

@@ -1158,6 +1158,7 @@ public class WheelOfRichesLogic : WheelOfRichesGameManager
 
 	void ActivateWoR(bool bEnabled)
 	{
+		spriteTitle.gameObject.SetActive(bEnabled);
 	}
 
 	public override void CheckIfWheelHasStop()
