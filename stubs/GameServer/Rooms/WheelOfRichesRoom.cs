@@ -99,14 +99,17 @@ namespace GameServer
 		// The table's limits and payouts, as the logic reads them (it keeps maxbet as its total bet limit).
 		void SendDetails(Session s)
 		{
+			Send(s, "betdetails", "minbet 2 maxbet 45000 maxstraightbet 500 maxcornerbet 1000 minrowbet 1 maxrowsbet 1000 maxoddevenbet 2000 maxdiamondsbet 2000 maxhalfsbet 2000");
+			Send(s, "PAYOUT", "straight 35 split 17 onerow 11 tworow 5 corner 8 column 2 evenodd 1 redblack 3 dozen 2");
+		}
+
+		// Sends the command with the "key value ..." pairs as strings.
+		static void Send(Session s, string cmd, string pairs)
+		{
 			var d = new SFSObject();
-			foreach (var kv in new Dictionary<string, string> { { "minbet", "2" }, { "maxbet", "45000" }, { "maxstraightbet", "500" }, { "maxcornerbet", "1000" }, { "minrowbet", "1" }, { "maxrowsbet", "1000" }, { "maxoddevenbet", "2000" }, { "maxdiamondsbet", "2000" }, { "maxhalfsbet", "2000" } })
-				d.PutUtfString(kv.Key, kv.Value);
-			s.Send("betdetails", d);
-			var p = new SFSObject();
-			foreach (var kv in new Dictionary<string, string> { { "straight", "35" }, { "split", "17" }, { "onerow", "11" }, { "tworow", "5" }, { "corner", "8" }, { "column", "2" }, { "evenodd", "1" }, { "redblack", "3" }, { "dozen", "2" } })
-				p.PutUtfString(kv.Key, kv.Value);
-			s.Send("PAYOUT", p);
+			string[] w = pairs.Split(' ');
+			for (int i = 0; i < w.Length; i += 2) d.PutUtfString(w[i], w[i + 1]);
+			s.Send(cmd, d);
 		}
 
 		public override void OnLeave(Session s) { freeBets.Remove(s); freeLeft.Remove(s); }
