@@ -235,6 +235,7 @@ public class BingoGameLogic : BingoGameManager {
 		slotAnimScript=otherScript.GetComponent<ResultPlaneAnimation>();
 		cardAtlas =otherScript.GetComponent<CardsAtlas>();
 		bingoAtlas=otherScript.GetComponent<BingoAtlas>();
+		m_oJackpot=otherScript.GetComponent<Jackpot>();
 		setWinButtons(false);
 		setTableButtons(true);
 		setJackpotButton(false);
