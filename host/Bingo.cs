@@ -22,7 +22,7 @@ namespace Host
 			GameObject other = Obj("OtherScript", null, typeof(ResultPlaneAnimation), typeof(CardsAtlas), typeof(BingoAtlas), typeof(Jackpot));
 			logic.otherScript = other;
 			Set(other.GetComponent<BingoAtlas>(), "Textures", new[] { "jack-pot", "Btn_Yellow", "Btn_Pink", "Btn_Green", "Star_Enable", "Red_Star", "devup" }.Select(n => (Texture)new Texture2D { name = n }).ToArray());
-			Set(other.GetComponent<CardsAtlas>(), "cardSprites", new[] { "--" }.Concat(from s in "CDHS" from r in "A23456789TJQK" select s + "" + r).Select(Art).ToArray());
+			Set(other.GetComponent<CardsAtlas>(), "cardSprites", new[] { "--" }.Concat(from s in "CDHS" from r in "23456789TJQKA" select s + "" + r).Select(Art).ToArray());
 			Jackpot jackpot = other.GetComponent<Jackpot>();
 			jackpot.Result = Obj("JackpotResult", null, typeof(MeshRenderer));
 			jackpot.textures = new Texture[] { new Texture2D { name = "Normal" }, new Texture2D { name = "Bonus" } };

@@ -132,7 +132,7 @@ namespace Tests
 				{
 					string o = p.Do("key " + key) + p.WaitFor("WinAmount: ");
 					char rank = GameObject.Find("Card").GetComponent<UnityEngine.UI.Image>().sprite.name[1];
-					bool won = (key == "B" ? "89TJQK" : "A23456").Contains(rank);
+					bool won = (key == "B" ? "89TJQKA" : "23456").Contains(rank);
 					Assert.Equal(won ? 2 * win : 0, Win(o));
 					if (!won) { Assert.Contains("Start: Start", o); return; }
 					win *= 2;

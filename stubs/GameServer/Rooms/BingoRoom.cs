@@ -69,10 +69,9 @@ namespace GameServer
 			else if (state == 1) { s.Balance += h.Win; h.Win = 0; }
 			else if (state == 2)
 			{
-				int rank = Server.Random.Next(13);
-				bool big = md.GetSFSObject(1).GetInt("bettype") == 11;
-				h.Win = (big ? rank > 6 : rank < 6) ? h.Win * 2 : 0;
-				mr.PutUtfString("doubleupcard", "A23456789TJQK"[rank] + "" + "CDHS"[Server.Random.Next(4)]);
+				string card;
+				h.Win = Cards.BigSmall(Server.Random, md.GetSFSObject(1).GetInt("bettype") == 11, out card) ? h.Win * 2 : 0;
+				mr.PutUtfString("doubleupcard", card);
 			}
 			else if (state == 3) { s.Balance += h.Jackpot; h.Jackpot = 0; }
 			mr.PutInt("prevstate", state);

@@ -49,7 +49,7 @@ public class JokerPokerLogic : CGameLogic
     private string loadlevelName = "JokerPoker";
     private bool bisnewBet = false;
     private string holdcards;
-    private GAME_ACTION state = GAME_ACTION.NONE;
+    private GAME_ACTION state = GAME_ACTION.DEAL;
     private int highlow;
     private string action = string.Empty;
     private string handid = string.Empty;
