@@ -27,15 +27,16 @@ namespace Host
 			jackpot.Result = Obj("JackpotResult", null, typeof(MeshRenderer));
 			jackpot.textures = new Texture[] { new Texture2D { name = "Normal" }, new Texture2D { name = "Bonus" } };
 
-			// The result plane: six columns whose strip falls onto the column's floor (the column's collider, below the strip).
+			// The result plane: six columns whose strip falls onto the column's floor (the column's collider, below the strip; thick,
+			// since no solver stops the strip and each fall starts at the speed the last one ended with).
 			Transform plane = Obj("ResultPlane", canvas, typeof(RectTransform)).transform;
 			Label("bonus_HighlightTxt", plane, "BONUS");
 			other.GetComponent<ResultPlaneAnimation>().Slot = Enumerable.Range(1, 6).Select(i =>
 			{
 				GameObject slot = Obj("Slot" + i, plane, typeof(RectTransform), typeof(SlotScript), typeof(BoxCollider2D));
 				slot.transform.localPosition = new Vector3(3f * i, 0f, 0f);
-				slot.GetComponent<BoxCollider2D>().offset = new Vector2(0f, -4f);
-				slot.GetComponent<BoxCollider2D>().size = new Vector2(2f, 1f);
+				slot.GetComponent<BoxCollider2D>().offset = new Vector2(0f, -13.5f);
+				slot.GetComponent<BoxCollider2D>().size = new Vector2(2f, 20f);
 				slot.GetComponent<SlotScript>().bonusSlotList = i == 6;
 				GameObject strip = Obj("Strip", slot.transform, typeof(RectTransform), typeof(Rigidbody2D), typeof(BoxCollider2D)).Tagged("Finish");
 				strip.GetComponent<Rigidbody2D>().isKinematic = true;

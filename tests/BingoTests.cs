@@ -196,7 +196,7 @@ namespace Tests
 		{
 			using (Play p = Enter())
 			{
-				string o = p.Do("click Lobby") + p.WaitFor("RealChips:");
+				string o = p.Do("click Lobby") + p.WaitFor("RealChips: 1");
 				Assert.Equal("MainMenu", p.Game.SceneName);
 				Assert.Contains("RealChips: 10000", o);
 				Assert.Null(p.Server.SessionsOf("alice").Single().Room);
