@@ -36,10 +36,9 @@ namespace Tests
 				string o = p.Do("click CardGames");
 				Assert.Contains("Game(Clone): JOKER POKER", o);
 				Assert.DoesNotContain("LUCKY 36", o);
-				o = p.Do("click JOKER POKER") + p.WaitFor("couldn't be loaded");
+				o = p.Do("click JOKER POKER") + p.WaitFor("scene: ");
 				Assert.Contains("Join Room request: JokerPoker", o);
-				Assert.Contains("Scene 'JokerPoker' couldn't be loaded", o);
-				Assert.Equal("MainMenu", p.Game.SceneName);
+				Assert.Equal("JokerPoker", p.Game.SceneName);
 				Assert.Equal("JokerPoker", System.Linq.Enumerable.Single(p.Server.SessionsOf("alice")).Room.Name);
 			}
 		}
