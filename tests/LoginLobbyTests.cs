@@ -44,6 +44,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ATileWhoseSceneIsNotBuiltSaysSoAndStaysInTheLobby()
+		{
+			using (Play p = new Play())
+			{
+				p.Login();
+				string o = p.Do("click CubeGames", "click SicBo") + p.WaitFor("couldn't be loaded");
+				Assert.Contains("Scene 'SicBo' couldn't be loaded", o);
+				p.Do("wait 0.5");
+				Assert.Equal("MainMenu", p.Game.SceneName);
+			}
+		}
+
+		[Fact]
 		public void TheSessionOutlivesTheHeartbeatWindowAndEndsWithTheServer()
 		{
 			using (Play p = new Play(speed: 1))
