@@ -108,11 +108,12 @@ namespace Host
 				if (!before.TryGetValue(t.Key, out old) || old != t.Value) Say(Name(t.Key) + ": " + t.Value);
 		}
 
-		// X is an object's name, or the visible label (text or picture) of a button.
+		// X is an object's name (or parent/name), or the visible label (text or picture) of a button.
 		internal GameObject Target(string x)
 		{
 			List<GameObject> live = Engine.Live().Where(g => g.activeInHierarchy).ToList();
-			GameObject named = live.FirstOrDefault(g => g.name == x && Clickable(g)) ?? live.FirstOrDefault(g => g.name == x);
+			GameObject named = live.FirstOrDefault(g => g.name == x && Clickable(g)) ?? live.FirstOrDefault(g => g.name == x)
+				?? live.FirstOrDefault(g => g.transform.parent != null && g.transform.parent.name + "/" + g.name == x);
 			if (named != null) return named;
 			foreach (Selectable s in UnityEngine.Object.FindObjectsOfType<Selectable>())
 			{
