@@ -44,11 +44,14 @@ namespace Tests
 		}
 
 		// Runs frames until the host prints the text (or ten seconds of the clock pass); returns what it printed.
-		public string WaitFor(string text)
+		public string WaitFor(string text) { return WaitUntil(o => o.Contains(text)); }
+
+		// Runs frames until done(what was printed) holds (or ten seconds of the clock pass); returns what it printed.
+		public string WaitUntil(Func<string, bool> done)
 		{
 			string o = "";
 			Stopwatch clock = Stopwatch.StartNew();
-			while (!o.Contains(text) && clock.Elapsed.TotalSeconds < 10) o += Do("wait 0.1");
+			while (!done(o) && clock.Elapsed.TotalSeconds < 10) o += Do("wait 0.1");
 			return o;
 		}
 

@@ -1,0 +1,192 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	// The roulette jobs, run on each game of a family: the untimed game, then the timer and mini timer games.
+	public abstract class RouletteTests
+	{
+		// Lobby tile, scene, the second of the round that closes bets (0 = untimed), lobby category.
+		protected abstract (string Tile, string Scene, int Close, string Category)[] Games { get; }
+		// A straight number (the seed's first draw), another number, the outside bet, the number 00 if any.
+		protected virtual string Winner { get { return "9"; } }
+
+		(string Tile, string Scene, int Close, string Category) Untimed { get { return Games[0]; } }
+		(string Tile, string Scene, int Close, string Category)[] Timed { get { return Games.Skip(1).ToArray(); } }
+
+		// Enters the game; a timer game is joined at the given second of its round.
+		protected static Play Enter((string Tile, string Scene, int Close, string Category) g, double at = 5)
+		{
+			Play p = new Play();
+			p.Login();
+			p.Do("click " + g.Category);
+			if (g.Close > 0) p.Server.RoundOffset += at - p.Server.RoundClock;
+			p.Do("click " + g.Tile);
+			p.WaitFor("scene: ");
+			p.Do("wait 0.5");
+			return p;
+		}
+
+		static double Balance(Play p) { return p.Server.GetBalance("alice"); }
+
+		[Fact]
+		public void EnterShowsPlayerAndBalance()
+		{
+			foreach (var g in Games)
+				using (Play p = Enter(g))
+				{
+					string o = p.Do("show");
+					Assert.Equal(g.Scene, p.Game.SceneName);
+					Assert.Contains("playerIDLabel: alice", o);
+					Assert.Contains("balanceLabel: 10000.00", o);
+				}
+		}
+
+		[Fact]
+		public void ChipsOnRegionsMoveTotalAndBalance()
+		{
+			foreach (var g in Games)
+				using (Play p = Enter(g))
+				{
+					Assert.Contains("Please select a Chip before placing bets!", p.Do("click 17"));
+					string o = p.Do("click Chip10", "click 17", "click 17");
+					Assert.Contains("ChipObj(Clone): 20", o);
+					Assert.Contains("totalBetLabel: 20", o);
+					Assert.Contains("balanceLabel: 9980.00", o);
+					o = p.Do("click Chip50", "click Dozens/1");
+					Assert.Contains("totalBetLabel: 70", o);
+					Assert.Contains("balanceLabel: 9930.00", o);
+					o = p.Do("click Chip3k", "click 17");
+					Assert.Contains("Will Reach Max Bet Limit With This Chip", o);
+					Assert.DoesNotContain("totalBetLabel", o);
+					Assert.Equal(10000, Balance(p));
+				}
+		}
+
+		[Fact]
+		public void RemoveClearAndDouble()
+		{
+			foreach (var g in Games)
+				using (Play p = Enter(g))
+				{
+					p.Do("click Chip10", "click 17", "click Dozens/1");
+					string o = p.Do("rclick 17");
+					Assert.Contains("totalBetLabel: 10", o);
+					Assert.Contains("balanceLabel: 9990.00", o);
+					o = p.Do("key D");
+					Assert.Contains("totalBetLabel: 20", o);
+					Assert.Contains("balanceLabel: 9980.00", o);
+					o = p.Do("key C");
+					Assert.Contains("balanceLabel: 10000.00", o);
+					Assert.Null(GameObject.Find("ChipObj(Clone)"));
+					Assert.Contains("totalBetLabel: 10", p.Do("click Chip5", "click 3", "click Double"));
+					Assert.Contains("balanceLabel: 10000.00", p.Do("click Clear"));
+				}
+		}
+
+		[Fact]
+		public void SpinByButtonShowsTheServersResult()
+		{
+			using (Play p = Enter(Untimed))
+			{
+				Assert.Equal("", p.Do("key Return"));
+				string o = p.Do("click Chip10", "click " + Winner, "click 17", "key Return") + p.WaitFor("rebetButton: Rebet");
+				Assert.Contains("resultsLabel: " + Winner, o);
+				Assert.Contains("winLabel: 360", o);
+				Assert.Contains("balanceLabel: 10340.00", o);
+				Assert.Equal(10340, Balance(p));
+				Assert.Equal(Winner, GameObject.FindWithTag("Player").transform.parent.name);
+				Assert.Contains("Please Click on Rebet button", p.Do("click 17"));
+				o = p.Do("click ButtonHistory");
+				Assert.Contains("m_lBallPosLabel: \n" + Winner, o);
+				Assert.Contains("m_lWonLabel: \n360", o);
+				o = p.Do("click Close history", "click Rebet", "click Spin") + p.WaitFor("rebetButton: Rebet");
+				Assert.Contains("previousResultsLabel: ", o);
+				Assert.Contains(Winner + "</color>", o);
+				Assert.Contains("hid: 2", o);
+			}
+		}
+
+		[Fact]
+		public void TimerRoundsCloseBetsSendThemAndShowTheResult()
+		{
+			foreach (var g in Timed)
+				using (Play p = Enter(g, g.Close - 4))
+				{
+					string o = p.Do("click Chip10", "click " + Winner);
+					Assert.Contains("totalBetLabel: 10", o);
+					Assert.Equal(10000, Balance(p));
+					Image ring = GameObject.Find("pink_circle").GetComponent<Image>();
+					p.WaitUntil(_ => ring.color == Color.red);
+					Assert.Contains("No More Play Please", p.Do("click 17"));
+					o = p.WaitFor("winLabel: ");
+					Assert.Contains("resultsLabel: " + Winner, o);
+					Assert.Contains("winLabel: 360", o);
+					Assert.Contains("balanceLabel: 10350.00", o);
+					Assert.Equal(10350, Balance(p));
+				}
+		}
+
+		[Fact]
+		public void HistoryAndRulesWindowsOpenAndClose()
+		{
+			foreach (var g in Games)
+				using (Play p = Enter(g))
+				{
+					Assert.Contains("CloseHistory: Close history", p.Do("click History"));
+					Assert.DoesNotContain("CloseHistory", p.Do("click Close history", "show"));
+					string o = p.Do("click Rules");
+					Assert.Contains("payoutforstraight: 360", o);
+					Assert.Contains("payoutfordozen: 30", o);
+					Assert.DoesNotContain("CloseRules", p.Do("click Close rules", "show"));
+				}
+		}
+
+		[Fact]
+		public void RefreshedChipsBlinkAndAreTakenOnAccept()
+		{
+			using (Play p = Enter(Untimed))
+			{
+				p.Server.Refresh("alice", 250);
+				Assert.Contains("RefreshButton: Refresh", p.WaitFor("RefreshButton"));
+				Assert.Contains("Accept Refresh Amount", p.Do("click History"));
+				Assert.Contains("balanceLabel: 10250.00", p.Do("click Refresh"));
+			}
+			foreach (var g in Timed)
+				using (Play p = Enter(g, g.Close - 2))
+				{
+					p.Server.Refresh("alice", 250);
+					Assert.Contains("RefreshButton: Refresh", p.WaitFor("RefreshButton"));
+					Assert.Contains("balanceLabel: 10250.00", p.WaitFor("balanceLabel: 10250.00"));
+				}
+		}
+
+		[Fact]
+		public void BackToTheLobbyWithTheNewBalance()
+		{
+			foreach (var g in Games)
+				using (Play p = Enter(g))
+				{
+					p.Do("click Chip10", "click 17");
+					p.Server.SetBalance("alice", 9500);
+					string o = p.Do("click Lobby") + p.WaitFor("RealChips: 9500");
+					Assert.Equal("MainMenu", p.Game.SceneName);
+					Assert.Contains("RealChips: 9500", o);
+					Assert.Null(p.Server.SessionsOf("alice").Single().Room);
+				}
+		}
+	}
+
+	public class ERouletteTests : RouletteTests
+	{
+		protected override (string Tile, string Scene, int Close, string Category)[] Games
+		{
+			get
+			{
+				return new[] { ("LUCKY 36", "ERoulette", 0, "WheelGames"), ("LUCKY 36 TIMER", "ERouletteTimer", 40, "TimerGames"), ("LUCKY 36 MINI TIMER", "ERouletteMiniTimer", 35, "TimerGames") };
+			}
+		}
+	}
+}
