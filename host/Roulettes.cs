@@ -29,5 +29,24 @@ namespace Host
 		{
 			Roulette(new Kit { Logic = typeof(ERGameLogicMiniTimer), Rotation = typeof(ERBaseRotationMiniTimer), Speed = typeof(ERBallSpeedManagerMiniTimer), Pocket = typeof(ERBallCollisionForceMiniTimer), Cam = typeof(ERCloseCamMiniTimer), Results = typeof(ERShowResultsMiniTimer), Bets = typeof(ERAllBetsMiniTimer), Timer = true }, OutsideBets);
 		}
+	
+
+		[Scene("SpecialAmRoulette")]
+		static void SpecialAmRoulette()
+		{
+			Roulette(new Kit { Logic = typeof(SpAmGameLogic), Rotation = typeof(SpAmBaseRotation), Speed = typeof(SpAmBallSpeedManager), Cam = typeof(SpAmCloseCam), Results = typeof(SpAmShowResults), Bets = typeof(SpAmAllBets), Numbers = 38, BallScale = 16f }, OutsideBets);
+		}
+
+		[Scene("SpecialAmRouletteTimer")]
+		static void SpecialAmRouletteTimer()
+		{
+			Roulette(new Kit { Logic = typeof(SpAmGameLogicTimer), Rotation = typeof(SpAmBaseRotationTimer), Speed = typeof(SpAmBallSpeedManagerTimer), Pocket = typeof(SpAmBallCollisionForceTimer), Cam = typeof(SpAmCloseCamTimer), Results = typeof(SpAmShowResultsTimer), Bets = typeof(SpAmAllBetsTimer), Numbers = 38, BallScale = 16f, Timer = true }, OutsideBets);
+		}
+
+		[Scene("SpecialAmRouletteMiniTimer")]
+		static void SpecialAmRouletteMiniTimer()
+		{
+			Roulette(new Kit { Logic = typeof(SpAmGameLogicMiniTimer), Rotation = typeof(SpAmBaseRotationMiniTimer), Speed = typeof(SpAmBallSpeedManagerMiniTimer), Pocket = typeof(SpAmBallCollisionForceMiniTimer), Cam = typeof(SpAmCloseCamMiniTimer), Results = typeof(SpAmShowResultsMiniTimer), Bets = typeof(SpAmAllBetsMiniTimer), Numbers = 38, BallScale = 16f, Timer = true }, OutsideBets);
+		}
 	}
 }

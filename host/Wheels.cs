@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static Host.Build;
 
@@ -17,6 +18,7 @@ namespace Host
 		{
 			public Type Logic, Rotation, Speed, Pocket, Cam, Results, Bets;
 			public int Numbers = 37;
+			public float BallScale = 0.4f; // the ball's local scale that the ball manager sets
 			public bool Timer;
 		}
 
@@ -58,7 +60,8 @@ namespace Host
 			pockets = wheel.transform;
 			for (int i = 0; i < k.Numbers; i++)
 			{
-				GameObject p = Obj(i.ToString(), pockets, typeof(BoxCollider), k.Pocket);
+				GameObject p = Obj(i.ToString(), pockets, typeof(BoxCollider));
+				if (k.Pocket != null) p.AddComponent(k.Pocket);
 				float a = i * 2f * Mathf.PI / k.Numbers;
 				p.transform.localPosition = new Vector3(Mathf.Cos(a), 0f, Mathf.Sin(a));
 				BoxCollider c = p.GetComponent<BoxCollider>();
@@ -68,9 +71,10 @@ namespace Host
 			GameObject manager = Obj("BallManager", null, typeof(Rigidbody));
 			Rigidbody mr = manager.GetComponent<Rigidbody>();
 			mr.isKinematic = true; mr.useGravity = false;
+			manager.transform.localScale = Vector3.one * (0.4f / k.BallScale);
 			GameObject b = Obj("Ball", manager.transform, typeof(Rigidbody), typeof(SphereCollider)).Tagged("Player");
-			b.transform.localPosition = new Vector3(1f, 0.3f, 0f);
-			b.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
+			b.transform.localPosition = new Vector3(1f, 0.3f, 0f) * (k.BallScale / 0.4f);
+			b.transform.localScale = Vector3.one * k.BallScale;
 			b.GetComponent<Rigidbody>().isKinematic = true;
 			b.GetComponent<Rigidbody>().drag = 5f;
 			ball = b.transform;
@@ -81,7 +85,8 @@ namespace Host
 		}
 
 		// The bet table "BetRegion": "Numbers" holds the straight regions "0".."n-1" in order (ShowResults' numParent),
-		// then one region per (group, position, bet type); each region is a collider with the AllBets script.
+		// then one region per (group, position, bet type); each region is a collider with the AllBets script, and a
+		// ClickEventHandler whose right click removes the bet where the script has no pointer handler of its own.
 		public static Transform Table(Transform parent, Kit k, params object[] others)
 		{
 			Transform table = Obj("BetRegion", parent, typeof(RectTransform)).Tagged("BetRegion").transform;
@@ -97,11 +102,13 @@ namespace Host
 
 		static void Region(Transform parent, string pos, Type bets, int type)
 		{
-			GameObject r = Obj(pos, parent, typeof(BoxCollider), typeof(ClickEventHandler));
+			GameObject r = Obj(pos, parent, typeof(BoxCollider));
 			Component b = r.AddComponent(bets);
 			Set(b, "betType", type); Set(b, "minBetLimit", 2); Set(b, "maxBetLimit", type == 1 ? 1000 : 5000);
-			r.GetComponent<ClickEventHandler>().rightClick = new UnityEvent();
-			r.GetComponent<ClickEventHandler>().rightClick.Bind(Call(b, "RCRemoveBet"));
+			if (b is IPointerClickHandler) return;
+			ClickEventHandler rc = r.AddComponent<ClickEventHandler>();
+			rc.rightClick = new UnityEvent();
+			rc.rightClick.Bind(Call(b, "RCRemoveBet"));
 		}
 
 		// A whole roulette scene: the GameLogic (tag GameController) with its close camera, the wheel and ball, the
@@ -112,20 +119,18 @@ namespace Host
 			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
 			GameObject gl = Obj("GameLogic", null, typeof(AudioSource)).Tagged("GameController");
 			Component logic = gl.AddComponent(k.Logic);
-			Transform ball, pockets;
+			Transform numbers = Table(canvas, k, others), ball, pockets;
 			Component wheel = Wheel(k, out ball, out pockets);
 			Component cam = gl.AddComponent(k.Cam);
 			Set(cam, "camPosition", Obj("CloseCam", null, typeof(Camera)).transform);
 			Set(logic, "innerWheel", wheel); Set(logic, "baseWheel", wheel); Set(logic, "ballPosition", ball);
-			Transform numbers = Table(canvas, k, others);
-			GameObject results = Obj("ShowResults", canvas, typeof(RectTransform), typeof(AudioSource));
-			Component sr = results.AddComponent(k.Results);
+			Component sr = gl.AddComponent(k.Results);
 			Set(sr, "numParent", numbers);
 			Set(sr, "resultsAnim", Prefab(Obj("ResultMarker", null, typeof(RectTransform))).transform);
 			Set(sr, "resultsLabel", Label("resultsLabel", canvas));
 			GameObject chip = Obj("ChipObj", null, typeof(RectTransform));
 			Label("Text", chip.transform);
-			Set(logic, "ChipObj", Prefab(chip).transform);
+			Set(logic, "ChipObj", Prefab(chip).transform); Set(logic, "chipPlacedPrefab", chip.transform);
 			Set(logic, "otherScript", Obj("Atlas", null, typeof(BingoAtlas)));
 			Obj("m_CUICamera", null, typeof(Camera));
 			foreach (string l in new[] { "playerIDLabel", "balanceLabel", "totalBetLabel", "winLabel", "paidAmt", "previousResultsLabel", "hid", "ReloginLabel", "alert" })

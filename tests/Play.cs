@@ -18,9 +18,9 @@ namespace Tests
 		public readonly Game Game;
 		readonly StringWriter log = new StringWriter();
 
-		public Play(bool http = true, int version = 370, double speed = 25)
+		public Play(bool http = true, int version = 370, double speed = 25, int seed = 1)
 		{
-			Server = new Server { Port = FreePort(), HttpPort = FreePort(), HttpAtStart = http, Version = version, Output = TextWriter.Null };
+			Server = new Server { Port = FreePort(), HttpPort = FreePort(), HttpAtStart = http, Version = version, Seed = seed, Output = TextWriter.Null };
 			Server.Start();
 			Game = new Game(log) { ServerPort = Server.Port, HttpPort = Server.HttpPort, Speed = speed };
 			Game.Start();

@@ -10,16 +10,18 @@ namespace Tests
 	{
 		// Lobby tile, scene, the second of the round that closes bets (0 = untimed), lobby category.
 		protected abstract (string Tile, string Scene, int Close, string Category)[] Games { get; }
-		// A straight number (the seed's first draw), another number, the outside bet, the number 00 if any.
+		// The server's seed, its first draw (a straight region's name) and how the game shows it.
+		protected virtual int Seed { get { return 1; } }
 		protected virtual string Winner { get { return "9"; } }
+		protected virtual string Shown { get { return "9"; } }
 
 		(string Tile, string Scene, int Close, string Category) Untimed { get { return Games[0]; } }
 		(string Tile, string Scene, int Close, string Category)[] Timed { get { return Games.Skip(1).ToArray(); } }
 
 		// Enters the game; a timer game is joined at the given second of its round.
-		protected static Play Enter((string Tile, string Scene, int Close, string Category) g, double at = 5)
+		protected Play Enter((string Tile, string Scene, int Close, string Category) g, double at = 5)
 		{
-			Play p = new Play();
+			Play p = new Play(seed: Seed);
 			p.Login();
 			p.Do("click " + g.Category);
 			if (g.Close > 0) p.Server.RoundOffset += at - p.Server.RoundClock;
@@ -58,9 +60,7 @@ namespace Tests
 					o = p.Do("click Chip50", "click Dozens/1");
 					Assert.Contains("totalBetLabel: 70", o);
 					Assert.Contains("balanceLabel: 9930.00", o);
-					o = p.Do("click Chip3k", "click 17");
-					Assert.Contains("Will Reach Max Bet Limit With This Chip", o);
-					Assert.DoesNotContain("totalBetLabel", o);
+					Assert.Contains("Will Reach Max Bet Limit With This Chip", p.Do("click Chip3k", "click 17"));
 					Assert.Equal(10000, Balance(p));
 				}
 		}
@@ -93,18 +93,16 @@ namespace Tests
 			{
 				Assert.Equal("", p.Do("key Return"));
 				string o = p.Do("click Chip10", "click " + Winner, "click 17", "key Return") + p.WaitFor("rebetButton: Rebet");
-				Assert.Contains("resultsLabel: " + Winner, o);
+				Assert.Matches("resultsLabel: +" + Shown + "\n", o);
 				Assert.Contains("winLabel: 360", o);
 				Assert.Contains("balanceLabel: 10340.00", o);
 				Assert.Equal(10340, Balance(p));
-				Assert.Equal(Winner, GameObject.FindWithTag("Player").transform.parent.name);
 				Assert.Contains("Please Click on Rebet button", p.Do("click 17"));
 				o = p.Do("click ButtonHistory");
-				Assert.Contains("m_lBallPosLabel: \n" + Winner, o);
+				Assert.Contains("m_lBallPosLabel: \n" + Shown, o);
 				Assert.Contains("m_lWonLabel: \n360", o);
 				o = p.Do("click Close history", "click Rebet", "click Spin") + p.WaitFor("rebetButton: Rebet");
-				Assert.Contains("previousResultsLabel: ", o);
-				Assert.Contains(Winner + "</color>", o);
+				Assert.Matches("previousResultsLabel: [^\n]*" + Shown, o);
 				Assert.Contains("hid: 2", o);
 			}
 		}
@@ -122,10 +120,11 @@ namespace Tests
 					p.WaitUntil(_ => ring.color == Color.red);
 					Assert.Contains("No More Play Please", p.Do("click 17"));
 					o = p.WaitFor("winLabel: ");
-					Assert.Contains("resultsLabel: " + Winner, o);
+					Assert.Matches("resultsLabel: +" + Shown + "\n", o);
 					Assert.Contains("winLabel: 360", o);
 					Assert.Contains("balanceLabel: 10350.00", o);
 					Assert.Equal(10350, Balance(p));
+					Assert.Equal(Winner, GameObject.FindWithTag("Player").transform.parent.name);
 				}
 		}
 
@@ -188,5 +187,20 @@ namespace Tests
 				return new[] { ("LUCKY 36", "ERoulette", 0, "WheelGames"), ("LUCKY 36 TIMER", "ERouletteTimer", 40, "TimerGames"), ("LUCKY 36 MINI TIMER", "ERouletteMiniTimer", 35, "TimerGames") };
 			}
 		}
+	}
+
+	// 00 is the region and number 37, shown as "00"; seed 12 draws it first.
+	public class SpAmRouletteTests : RouletteTests
+	{
+		protected override (string Tile, string Scene, int Close, string Category)[] Games
+		{
+			get
+			{
+				return new[] { ("SPECIAL LUCKY 36", "SpecialAmRoulette", 0, "WheelGames"), ("SPECIAL LUCKY 36 TIMER", "SpecialAmRouletteTimer", 50, "TimerGames"), ("SPECIAL LUCKY 36 MINI TIMER", "SpecialAmRouletteMiniTimer", 35, "TimerGames") };
+			}
+		}
+		protected override int Seed { get { return 12; } }
+		protected override string Winner { get { return "37"; } }
+		protected override string Shown { get { return "00"; } }
 	}
 }

@@ -65,4 +65,10 @@ namespace GameServer
 
 	[Room("ERouletteTimer", "ERouletteMiniTimer")]
 	public class ERouletteTimerRoom : WheelRoom { public ERouletteTimerRoom() { ResultKey = "result"; } }
+
+	[Room("SpecialAmRoulette")]
+	public class SpecialAmRouletteRoom : WheelRoom { public SpecialAmRouletteRoom() { Numbers = 38; } }
+
+	[Room("SpecialAmRouletteTimer", "SpecialAmRouletteMiniTimer")]
+	public class SpecialAmRouletteTimerRoom : WheelRoom { public SpecialAmRouletteTimerRoom() { Numbers = 38; ResultKey = "result"; } }
 }
