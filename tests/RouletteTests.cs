@@ -18,13 +18,13 @@ namespace Tests
 		(string Tile, string Scene, int Close, string Category) Untimed { get { return Games[0]; } }
 		(string Tile, string Scene, int Close, string Category)[] Timed { get { return Games.Skip(1).ToArray(); } }
 
-		// Enters the game; a timer game is joined at the given second of its round.
+		// Enters the game; a timer game is joined at the given second of its round (if negative, before its end).
 		protected Play Enter((string Tile, string Scene, int Close, string Category) g, double at = 5)
 		{
 			Play p = new Play(seed: Seed);
 			p.Login();
 			p.Do("click " + g.Category);
-			if (g.Close > 0) p.Server.RoundOffset += at - p.Server.RoundClock;
+			if (g.Close > 0) p.Server.RoundOffset += (at < 0 ? at + p.Server.GetRoom(g.Scene).RoundSeconds : at) - p.Server.RoundClock;
 			p.Do("click " + g.Tile);
 			p.WaitFor("scene: ");
 			p.Do("wait 0.5");
@@ -43,7 +43,21 @@ namespace Tests
 					Assert.Equal(g.Scene, p.Game.SceneName);
 					Assert.Contains("playerIDLabel: alice", o);
 					Assert.Contains("balanceLabel: 10000.00", o);
+					if (g.Close > 0) Assert.Contains("TimerLabel: Time Left: ", o);
 				}
+		}
+
+		[Fact]
+		public void WithoutBetsNothingSpinsAndANewRoundAsksForBets()
+		{
+			using (Play p = Enter(Untimed))
+			{
+				Assert.Equal("", p.Do("key Return"));
+				Assert.DoesNotContain("spinButton", p.Do("show"));
+			}
+			foreach (var g in Timed)
+				using (Play p = Enter(g, -1.5))
+					Assert.Contains("Please Place The Bet", p.WaitFor("Please Place The Bet"));
 		}
 
 		[Fact]
@@ -91,7 +105,6 @@ namespace Tests
 		{
 			using (Play p = Enter(Untimed))
 			{
-				Assert.Equal("", p.Do("key Return"));
 				string o = p.Do("click Chip10", "click " + Winner, "click 17", "key Return") + p.WaitFor("rebetButton: Rebet");
 				Assert.Matches("resultsLabel: +" + Shown + "\n", o);
 				Assert.Contains("winLabel: 360", o);
