@@ -45,7 +45,8 @@ namespace UnityEngine.Events
 	{
 		public void AddListener(UnityAction<T0> call) { added.Add(call); }
 		public void RemoveListener(UnityAction<T0> call) { added.Remove(call); }
-		public void Invoke(T0 arg) { foreach (Delegate d in All()) ((UnityAction<T0>)d)(arg); }
+		// A scene may bind a method without the argument (a persistent call).
+		public void Invoke(T0 arg) { foreach (Delegate d in All()) if (d is UnityAction<T0>) ((UnityAction<T0>)d)(arg); else ((UnityAction)d)(); }
 	}
 }
 
@@ -75,6 +76,20 @@ namespace UnityEngine.EventSystems
 		public GameObject currentSelectedGameObject { get { return selected; } }
 		public void SetSelectedGameObject(GameObject g) { selected = g; }
 		public void SetSelectedGameObject(GameObject g, BaseEventData data) { selected = g; }
+	}
+
+	public enum EventTriggerType { PointerEnter = 0, PointerExit = 1, Drag = 5 }
+
+	// The inspector's list of pointer events and the calls each one runs.
+	public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IDragHandler
+	{
+		[Serializable] public class TriggerEvent : Events.UnityEvent<BaseEventData> { }
+		[Serializable] public class Entry { public EventTriggerType eventID; public TriggerEvent callback = new TriggerEvent(); }
+		public List<Entry> triggers = new List<Entry>();
+		void Execute(EventTriggerType id, BaseEventData data) { foreach (Entry e in triggers.Where(e => e.eventID == id)) e.callback.Invoke(data); }
+		public virtual void OnPointerEnter(PointerEventData eventData) { Execute(EventTriggerType.PointerEnter, eventData); }
+		public virtual void OnPointerExit(PointerEventData eventData) { Execute(EventTriggerType.PointerExit, eventData); }
+		public virtual void OnDrag(PointerEventData eventData) { Execute(EventTriggerType.Drag, eventData); }
 	}
 
 	public class BaseEventData
