@@ -69,6 +69,7 @@ namespace Host
 				betLabels[t] = Label("Bet" + (t + 1), canvas);
 				winLabels[t] = Label("Win" + (t + 1), canvas);
 			}
+			BingoHelpers(tables);
 			logic.table1 = tables[0]; logic.table2 = tables[1]; logic.table3 = tables[2]; logic.table4 = tables[3]; logic.table5 = tables[4]; logic.table6 = tables[5];
 			logic.betLableOne = betLabels[0]; logic.betLableTwo = betLabels[1]; logic.betLableThree = betLabels[2];
 			logic.betLableFour = betLabels[3]; logic.betLableFive = betLabels[4]; logic.betLableSix = betLabels[5];

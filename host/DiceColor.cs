@@ -13,6 +13,7 @@ namespace Host
 		static void DiceColor()
 		{
 			Transform canvas = Canvas();
+			DiceHelpers(canvas);
 			GameObject gc = Obj("GameController", null, typeof(DiceColorLogic), typeof(AudioSource)).Tagged("GameController");
 			DiceColorLogic logic = gc.GetComponent<DiceColorLogic>();
 			logic.otherScript = Obj("Atlas", null, typeof(BingoAtlas));

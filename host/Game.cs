@@ -195,10 +195,14 @@ namespace Host
 			ExecuteEvents.ExecuteHierarchy(from, data, ExecuteEvents.endDragHandler);
 		}
 
-		// touch X1 Y1 [X2 Y2] [to X1 Y1 [X2 Y2]]: fingers go down, then move to the second positions and lift.
+		// touch X1 Y1 [X2 Y2] [to X1 Y1 [X2 Y2]] [on X]: fingers go down, then move to the second positions and lift;
+		// the object X under the first finger gets the drag events Unity's input module sends for it.
 		void Touch(string arg)
 		{
-			string[] parts = arg.Split(new[] { " to " }, StringSplitOptions.None);
+			string[] on = arg.Split(new[] { " on " }, StringSplitOptions.None);
+			GameObject under = on.Length > 1 ? Target(on[1].Trim()) : null;
+			PointerEventData data = new PointerEventData(EventSystem.current) { pointerDrag = under };
+			string[] parts = on[0].Split(new[] { " to " }, StringSplitOptions.None);
 			Func<string, List<Vector2>> points = s =>
 			{
 				float[] n = s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
@@ -211,7 +215,11 @@ namespace Host
 			{
 				List<Vector2> end = points(parts[1]);
 				Input.touchList = end.Select((p, i) => new UnityEngine.Touch { fingerId = i, position = p, deltaPosition = p - start[i], phase = TouchPhase.Moved }).ToList();
+				data.delta = end[0] - start[0];
+				ExecuteEvents.ExecuteHierarchy(under, data, ExecuteEvents.beginDragHandler);
+				ExecuteEvents.ExecuteHierarchy(under, data, ExecuteEvents.dragHandler);
 				Frame();
+				ExecuteEvents.ExecuteHierarchy(under, data, ExecuteEvents.endDragHandler);
 			}
 			Input.touchList = Input.touchList.Select(t => { t.phase = TouchPhase.Ended; t.deltaPosition = Vector2.zero; return t; }).ToList();
 		}

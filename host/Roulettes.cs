@@ -16,18 +16,21 @@ namespace Host
 		static void ERoulette()
 		{
 			Roulette(new Kit { Logic = typeof(ERGameLogic), Rotation = typeof(ERBaseRotation), Speed = typeof(ERBallSpeedManager), Pocket = typeof(ERBallCollisionForce), Cam = typeof(ERCloseCam), Results = typeof(ERShowResults), Bets = typeof(ERAllBets) }, OutsideBets);
+			RouletteHelpers();
 		}
 
 		[Scene("ERouletteTimer")]
 		static void ERouletteTimer()
 		{
 			Roulette(new Kit { Logic = typeof(ERGameLogicTimer), Rotation = typeof(ERBaseRotationTimer), Speed = typeof(ERBallSpeedManagerTimer), Pocket = typeof(ERBallCollisionForceTimer), Cam = typeof(ERCloseCamTimer), Results = typeof(ERShowResultsTimer), Bets = typeof(ERAllBetsTimer), Timer = true }, OutsideBets);
+			RouletteHelpers();
 		}
 
 		[Scene("ERouletteMiniTimer")]
 		static void ERouletteMiniTimer()
 		{
 			Roulette(new Kit { Logic = typeof(ERGameLogicMiniTimer), Rotation = typeof(ERBaseRotationMiniTimer), Speed = typeof(ERBallSpeedManagerMiniTimer), Pocket = typeof(ERBallCollisionForceMiniTimer), Cam = typeof(ERCloseCamMiniTimer), Results = typeof(ERShowResultsMiniTimer), Bets = typeof(ERAllBetsMiniTimer), Timer = true }, OutsideBets);
+			RouletteHelpers();
 		}
 	
 
@@ -35,18 +38,21 @@ namespace Host
 		static void SpecialAmRoulette()
 		{
 			Roulette(new Kit { Logic = typeof(SpAmGameLogic), Rotation = typeof(SpAmBaseRotation), Speed = typeof(SpAmBallSpeedManager), Cam = typeof(SpAmCloseCam), Results = typeof(SpAmShowResults), Bets = typeof(SpAmAllBets), Numbers = 38, BallScale = 16f }, OutsideBets);
+			SpAmHelpers();
 		}
 
 		[Scene("SpecialAmRouletteTimer")]
 		static void SpecialAmRouletteTimer()
 		{
 			Roulette(new Kit { Logic = typeof(SpAmGameLogicTimer), Rotation = typeof(SpAmBaseRotationTimer), Speed = typeof(SpAmBallSpeedManagerTimer), Pocket = typeof(SpAmBallCollisionForceTimer), Cam = typeof(SpAmCloseCamTimer), Results = typeof(SpAmShowResultsTimer), Bets = typeof(SpAmAllBetsTimer), Numbers = 38, BallScale = 16f, Timer = true }, OutsideBets);
+			SpAmHelpers();
 		}
 
 		[Scene("SpecialAmRouletteMiniTimer")]
 		static void SpecialAmRouletteMiniTimer()
 		{
 			Roulette(new Kit { Logic = typeof(SpAmGameLogicMiniTimer), Rotation = typeof(SpAmBaseRotationMiniTimer), Speed = typeof(SpAmBallSpeedManagerMiniTimer), Pocket = typeof(SpAmBallCollisionForceMiniTimer), Cam = typeof(SpAmCloseCamMiniTimer), Results = typeof(SpAmShowResultsMiniTimer), Bets = typeof(SpAmAllBetsMiniTimer), Numbers = 38, BallScale = 16f, Timer = true }, OutsideBets);
+			SpAmHelpers();
 		}
 	}
 }

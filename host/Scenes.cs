@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static Host.Build;
 
@@ -78,8 +79,12 @@ namespace Host
 			lobby.playerName = simple.playerName = Label("PlayerName", canvas);
 			lobby.realChips = simple.realChips = Label("RealChips", canvas);
 			Btn("Exit", canvas, "Exit", lobby.Exit);
-			Obj("BtnTop", canvas, typeof(RectTransform), typeof(Image), typeof(Animator));
-			Obj("BtnTop1", canvas, typeof(RectTransform), typeof(Image), typeof(Animator));
+			GameObject top = Obj("BtnTop", canvas, typeof(RectTransform), typeof(Image), typeof(Animator));
+			On(top, EventTriggerType.PointerEnter, simple.OnHoverEnter);
+			On(top, EventTriggerType.PointerExit, simple.OnHoverExit);
+			GameObject top1 = Obj("BtnTop1", canvas, typeof(RectTransform), typeof(Image), typeof(Animator));
+			On(top1, EventTriggerType.PointerEnter, simple.OnHoverEnter1);
+			On(top1, EventTriggerType.PointerExit, simple.OnHoverExit1);
 			lobby.catLayout = Add<VerticalLayoutGroup>("Categories", canvas);
 			RectTransform list = Obj("GameList", canvas, typeof(RectTransform)).GetComponent<RectTransform>();
 			list.sizeDelta = new Vector2(700f, 500f);

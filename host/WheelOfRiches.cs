@@ -141,6 +141,7 @@ namespace Host
 			Add<Image>("Picture", slot.transform);
 			bonusLogic.pfSlot = Prefab(slot);
 			bonusLogic.multiplierSprites = new[] { "2", "3", "4", "5", "10", "20", "50" }.Select(Art).ToArray();
+			WheelHelpers(logic.spriteTitle.transform, wheel.StopPosition, wheel.childObjects);
 		}
 
 		// Objects named as given, evenly on a circle of the radius around the parent, the first at the top.
