@@ -99,6 +99,7 @@ public class CWDeckRegion : MonoBehaviour {
         }
         else
         {
+            RemoveChips ();
             chipPos = chipsPlacement.position;
             List<double> chips = FindChips(betamt);
             foreach (double chipamt in chips)

@@ -58,6 +58,7 @@ public class CasinoWarLogic : MonoBehaviour {
 
     public void OnChipClicked( double chipValue)
     {
+        UpdateChips(chipValue);
         PlaceBet (BetRegionSelected, chipValue);
      }
 
