@@ -58,9 +58,7 @@ namespace Host
 		// chips, three dice, history and rules panels (open at load so that their Awake runs), and the placed-chip prefab.
 		static T DiceTable<T>(Type elements, int payouts, params string[] without) where T : BetRegionGameLogic
 		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
-			T logic = Obj("GameLogic", canvas, typeof(RectTransform), typeof(T), typeof(UiView), typeof(AudioSource), typeof(SpriteAtlas)).Tagged("GameController").GetComponent<T>();
+			T logic = Obj("GameLogic", Canvas(), typeof(RectTransform), typeof(T), typeof(UiView), typeof(AudioSource), typeof(SpriteAtlas)).Tagged("GameController").GetComponent<T>();
 			Transform gc = logic.transform;
 			foreach (string e in Enum.GetNames(elements).Where(n => n != "None" && n != "Lbl_AlertMsg" && n != "Lbl_WinMsg" && !without.Contains(n)))
 			{

@@ -88,6 +88,7 @@ namespace Host
 				case "drag": Drag(arg); break;
 				case "touch": Touch(arg); break;
 				case "join": Scenes.Join(arg); break;
+				case "load": UnityEngine.SceneManagement.SceneManager.LoadScene(arg); break;
 				case "wait":
 					double s;
 					if (double.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out s)) Wait(s);
