@@ -62,7 +62,7 @@ namespace Tests
 		public string Enter(string category, string tile)
 		{
 			string o = Login() + Do("click " + category, "click " + tile);
-			return o + WaitFor("scene: ") + Do("wait 0.5");
+			return o + (o.Contains("scene: ") ? "" : WaitFor("scene: ")) + Do("wait 0.5");
 		}
 
 		public void Dispose()
