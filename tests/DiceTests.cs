@@ -12,8 +12,7 @@ namespace Tests
 			Play p = new Play();
 			p.Login();
 			p.Server.RoundOffset += secondsIntoRound - p.Server.RoundClock % 75;
-			p.Do("click CubeGames", "click " + tile);
-			p.WaitFor("scene: ");
+			if (!p.Do("click CubeGames", "click " + tile).Contains("scene: ")) p.WaitFor("scene: ");
 			p.Do("wait 0.5");
 			return p;
 		}

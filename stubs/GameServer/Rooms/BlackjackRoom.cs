@@ -18,6 +18,8 @@ namespace GameServer
 
 		readonly Dictionary<Session, Table> tables = new Dictionary<Session, Table>();
 		int hand;
+		// Cards to deal before the shuffled deck on the next DEAL (each hand's first card, the dealer's, the second cards, then draws); tests set it.
+		public List<string> NextShoe;
 
 		static int Value(string card)
 		{
@@ -118,13 +120,15 @@ namespace GameServer
 				default: base.OnRequest(s, cmd, data); return;
 			}
 			s.Send(cmd + "_RES", res);
-			if (cmd == "INSURANCE" && t.Insuring.Count == 0 && Total(t.Dealer) < 21 ) s.Send("NOBJ", new SFSObject());
+			if (cmd == "INSURANCE" && t.Insuring.Count == 0 && Total(t.Dealer) < 21) s.Send("NOBJ", new SFSObject());
 			else if (t.Insuring.Count == 0 && (t.Hands.Values.All(x => x.Done) || Total(t.Dealer) == 21)) Final(s, t);
 		}
 
 		void Deal(Session s, ISFSArray bets)
 		{
-			var t = new Table { Shoe = "SHCD".SelectMany(u => new[] { "A", "2", "3", "4", "5", "6", "7", "8", "9", "10", "J", "Q", "K" }.Select(r => r + u)).OrderBy(_ => Server.Random.Next()).ToList() };
+			var shuffled = "SHCD".SelectMany(u => new[] { "A", "2", "3", "4", "5", "6", "7", "8", "9", "10", "J", "Q", "K" }.Select(r => r + u)).OrderBy(_ => Server.Random.Next());
+			var t = new Table { Shoe = (NextShoe ?? new List<string>()).Concat(shuffled).ToList() };
+			NextShoe = null;
 			for (int i = 0; i < bets.Size(); i++)
 			{
 				ISFSObject b = bets.GetSFSObject(i);
