@@ -61,8 +61,8 @@ namespace Tests
 		// From the start: log in, pick the lobby category (its picture's name) and the game tile (its label).
 		public string Enter(string category, string tile)
 		{
-			string o = Login() + Do("click " + category, "click " + tile);
-			return o + (o.Contains("scene: ") ? "" : WaitFor("scene: ")) + Do("wait 0.5");
+			string login = Login(), o = Do("click " + category, "click " + tile);
+			return login + o + (o.Contains("scene: ") ? "" : WaitFor("scene: ")) + Do("wait 0.5");
 		}
 
 		public void Dispose()
