@@ -31,7 +31,7 @@ namespace Host
 			logic.resultSprites = new[] { "Blackjack", "Push", "Win", "Lose", "Bust", "Refresh_Green", "Refresh_Red" }.Select(Art).ToArray();
 			Transform spots = Obj("BetRegion", canvas, typeof(RectTransform)).Tagged("BetRegion").transform;
 			foreach (int pos in new[] { 3, 9 })
-				Spot<BlackjackBetRegion>(spots, pos == 3 ? "Player2" : "Player4", b => b.BetPos = pos, b => b.OnClicked, b => b.OnRightClicked);
+				BetSpot<BlackjackBetRegion>(spots, pos == 3 ? "Player2" : "Player4", b => b.BetPos = pos, b => b.OnClicked, b => b.OnRightClicked);
 			for (int pos = 0; pos < 16; pos++)
 			{
 				BJDeckRegion d = Obj(pos.ToString(), canvas, typeof(RectTransform), typeof(BJDeckRegion)).GetComponent<BJDeckRegion>();
@@ -44,9 +44,9 @@ namespace Host
 				d.chipsInitPos = Obj("ChipsInit" + n, d.transform, typeof(RectTransform)).transform;
 				d.cardsSplitPos = Obj("CardsSplit" + n, d.transform, typeof(RectTransform)).transform;
 				d.cardsSplitPos.localPosition = new Vector3(-60f, 0f, 0f);
-				d.panelCardsTotal = Panel("Total" + n, d.transform);
-				d.panelChipsTotal = Panel("Bet" + n, d.transform);
-				d.panelInsurance = Panel("Insurance" + n, d.transform);
+				d.panelCardsTotal = Box("Total" + n, d.transform, "Text").gameObject;
+				d.panelChipsTotal = Box("Bet" + n, d.transform, "Text").gameObject;
+				d.panelInsurance = Box("Insurance" + n, d.transform, "Text").gameObject;
 			}
 			GameObject card = Obj("Card", null, typeof(RectTransform), typeof(Image), typeof(BJCardScript));
 			card.GetComponent<BJCardScript>().scaleCurve = new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.5f, 0f), new Keyframe(1f, 1f));
@@ -74,7 +74,7 @@ namespace Host
 			Btn("CloseRules", logic.rulesPanel.transform, "Close Rules", logic.rulesPanel.CloseGameRules);
 			logic.panelWinning = Obj("WinPanel", canvas, typeof(RectTransform), typeof(Image));
 			logic.txtWinAmount = Label("WinAmount", logic.panelWinning.transform);
-			logic.AlertBox = Panel("AlertBox", canvas);
+			logic.AlertBox = Box("AlertBox", canvas, "Text").gameObject;
 		}
 
 		[Scene("CasinoWar")]
@@ -87,11 +87,11 @@ namespace Host
 			Transform spots = Obj("BetRegion", canvas, typeof(RectTransform)).Tagged("BetRegion").transform;
 			foreach (int pos in new[] { 3, 9 })
 			{
-				Spot<CWBetRegion>(spots, pos == 3 ? "Tie" : "War", b => b.BetPos = pos, b => b.OnClicked, b => b.OnRightClicked);
+				BetSpot<CWBetRegion>(spots, pos == 3 ? "Tie" : "War", b => b.BetPos = pos, b => b.OnClicked, b => b.OnRightClicked);
 				CWDeckRegion d = Obj(pos.ToString(), canvas, typeof(RectTransform), typeof(CWDeckRegion)).GetComponent<CWDeckRegion>();
 				d.chipsPlacement = Obj("Chips" + pos, d.transform, typeof(RectTransform)).transform;
 				d.chipsInitPos = d.chipsPlacement;
-				d.panelChipsTotal = Panel((pos == 3 ? "Tie" : "War") + "Total", d.transform);
+				d.panelChipsTotal = Box((pos == 3 ? "Tie" : "War") + "Total", d.transform, "Text").gameObject;
 			}
 			foreach (MakeBets.BetType t in new[] { MakeBets.BetType.Bet, MakeBets.BetType.Tie })
 				Obj("Make" + t, spots, typeof(BoxCollider), typeof(MakeBets)).GetComponent<MakeBets>().betType = t;
@@ -113,7 +113,7 @@ namespace Host
 		}
 
 		// A bet spot with its selection marker (a SpriteRenderer child); a click selects it, a right click removes its last chip.
-		static T Spot<T>(Transform parent, string name, Action<T> setup, Func<T, UnityAction> click, Func<T, UnityAction> rightClick) where T : Component
+		static T BetSpot<T>(Transform parent, string name, Action<T> setup, Func<T, UnityAction> click, Func<T, UnityAction> rightClick) where T : Component
 		{
 			GameObject g = Obj(name, parent, typeof(RectTransform), typeof(Image), typeof(Button), typeof(T));
 			Obj("Selected", g.transform, typeof(SpriteRenderer));
@@ -122,14 +122,6 @@ namespace Host
 			g.GetComponent<Button>().onClick.Bind(click(spot));
 			OnRightClick(g, rightClick(spot));
 			return spot;
-		}
-
-		// An overlay that shows one text under its own name.
-		static GameObject Panel(string name, Transform parent)
-		{
-			GameObject g = Obj(name, parent, typeof(RectTransform), typeof(Image));
-			Label("Text", g.transform);
-			return g;
 		}
 	}
 }

@@ -52,7 +52,7 @@ namespace Tests
 		[Fact]
 		public void TheDealerDrawsTo17AndTheHandIsSettledThenRebet()
 		{
-			using (Play p = Blackjack("10S", "10C", "9H", "6D", "8S"))
+			using (Play p = Blackjack("TS", "TC", "9H", "6D", "8S"))
 			{
 				p.Do("click Chip10", "key Return");
 				string o = p.WaitFor("BtnStand: Stand");
@@ -66,8 +66,8 @@ namespace Tests
 				Assert.Contains("Balance: 10010.00", o);
 				Assert.Equal(10010, p.Server.GetBalance("alice"));
 				o = p.Do("click History");
-				Assert.Contains("HistoryDealer: 10C, 6D, 8S", o);
-				Assert.Contains("HistoryCards: \"10S, 9H\"", o);
+				Assert.Contains("HistoryDealer: TC, 6D, 8S", o);
+				Assert.Contains("HistoryCards: \"TS, 9H\"", o);
 				Assert.Contains("Please Click On Rebet", p.Do("click Close History", "click Chip5"));
 				o = p.Do("click Rebet");
 				Assert.Contains("Bet3: 10", o);
@@ -78,7 +78,7 @@ namespace Tests
 		[Fact]
 		public void SplitThenDoubleOneHandAndHitAndStandTheOther()
 		{
-			using (Play p = Blackjack("8S", "10C", "8H", "7D", "3C", "2D", "JS", "5C"))
+			using (Play p = Blackjack("8S", "TC", "8H", "7D", "3C", "2D", "JS", "5C"))
 			{
 				p.Do("click Chip10", "click Deal");
 				Assert.Contains("BtnSplit: Split", p.WaitFor("BtnSplit: Split"));
@@ -106,14 +106,14 @@ namespace Tests
 				Assert.Contains("Deck Result - deckpos: 3 : BLACKJACK", o);
 				Assert.Contains("WinAmount: 25", o);
 				BlackjackRoom room = (BlackjackRoom)p.Server.GetRoom("Blackjack");
-				room.NextShoe = new List<string> { "10S", "AC", "7H", "KD" };
+				room.NextShoe = new List<string> { "TS", "AC", "7H", "KD" };
 				o = p.Do("click Rebet", "click Deal") + p.WaitFor("InsuranceYes: Yes");
 				Assert.DoesNotContain("BtnHit", o);
 				o = p.Do("click Yes") + p.WaitFor("BtnRebet: Rebet");
 				Assert.Contains("Deck Result - deckpos: 3 : LOOSE", o);
 				Assert.Contains("WinAmount: 15", o);
 				Assert.Equal(10000 + 25 - 10 - 10 - 5 + 15, p.Server.GetBalance("alice"));
-				room.NextShoe = new List<string> { "10S", "AC", "7H", "6D" };
+				room.NextShoe = new List<string> { "TS", "AC", "7H", "6D" };
 				p.Do("click Rebet", "click Deal");
 				p.WaitFor("InsuranceNo: No");
 				Assert.Contains("BtnStand: Stand", p.Do("click No") + p.WaitFor("BtnStand: Stand"));
@@ -135,7 +135,7 @@ namespace Tests
 		[Fact]
 		public void LeavingIsRefusedWhileAHandIsOn()
 		{
-			using (Play p = Blackjack("10S", "10C", "9H", "6D", "8S"))
+			using (Play p = Blackjack("TS", "TC", "9H", "6D", "8S"))
 			{
 				p.Do("click Chip10", "click Deal");
 				p.WaitFor("BtnStand: Stand");

@@ -21,11 +21,7 @@ namespace GameServer
 		// Cards to deal before the shuffled deck on the next DEAL (each hand's first card, the dealer's, the second cards, then draws); tests set it.
 		public List<string> NextShoe;
 
-		static int Value(string card)
-		{
-			string r = card.Substring(0, card.Length - 1);
-			return r == "A" ? 11 : "JQK".Contains(r) ? 10 : int.Parse(r);
-		}
+		static int Value(string card) { return card[0] == 'A' ? 11 : "TJQK".IndexOf(card[0]) >= 0 ? 10 : card[0] - '0'; }
 
 		static int Total(List<string> cards)
 		{
@@ -126,7 +122,7 @@ namespace GameServer
 
 		void Deal(Session s, ISFSArray bets)
 		{
-			var shuffled = "SHCD".SelectMany(u => new[] { "A", "2", "3", "4", "5", "6", "7", "8", "9", "10", "J", "Q", "K" }.Select(r => r + u)).OrderBy(_ => Server.Random.Next());
+			var shuffled = Enumerable.Range(0, 52).Select(Cards.Code).OrderBy(_ => Server.Random.Next());
 			var t = new Table { Shoe = (NextShoe ?? new List<string>()).Concat(shuffled).ToList() };
 			NextShoe = null;
 			for (int i = 0; i < bets.Size(); i++)

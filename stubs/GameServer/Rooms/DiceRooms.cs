@@ -9,7 +9,6 @@ namespace GameServer
 	// Bets arrive as "MD" {MDOS: [{bettype, betpos, betamount}]}; each winning bet returns its stake times (payout + 1).
 	public abstract class DiceRoom : RoomHandler
 	{
-		protected class Bet { public int Type; public int Pos; public double Amount; }
 		int hand;
 
 		protected abstract SFSObject BetDetails();
@@ -22,18 +21,12 @@ namespace GameServer
 		{
 			if (cmd == "BETDETAILS_REQ") s.Send("BETDETAILS", BetDetails());
 			else if (cmd == "PAYOUTDETAILS_REQ") s.Send("PAYOUTDETAILS", PayoutDetails());
-			else if (cmd == "MD") Play(s, data.GetSFSArray("MDOS"));
+			else if (cmd == "MD") Play(s, Bet.Read(data));
 			else base.OnRequest(s, cmd, data);
 		}
 
-		void Play(Session s, ISFSArray mdos)
+		void Play(Session s, List<Bet> bets)
 		{
-			var bets = new List<Bet>();
-			for (int i = 0; i < mdos.Size(); i++)
-			{
-				ISFSObject b = mdos.GetSFSObject(i);
-				bets.Add(new Bet { Type = b.GetInt("bettype"), Pos = int.Parse(b.GetUtfString("betpos")), Amount = b.GetDouble("betamount") });
-			}
 			var mr = new SFSObject();
 			double stake = bets.Sum(b => b.Amount);
 			if (stake > s.Balance)
@@ -48,7 +41,7 @@ namespace GameServer
 			s.Balance += won - stake;
 			mr.PutUtfString("comment", "0");
 			Results(mr, dice, bets, win);
-			Server.Log(Name + ": dice " + string.Join(",", dice) + ", stake " + stake + ", win " + won);
+			Server.Log(Name + ": dice " + string.Join(",", dice) + ", stake " + Bet.Num(stake) + ", win " + Bet.Num(won));
 			Put(mr, "handid", (bets.Count > 0 ? ++hand : 0).ToString());
 			Put(mr, "realchips", s.Balance);
 			Put(mr, "winamount", won);
@@ -90,11 +83,11 @@ namespace GameServer
 
 		protected override double? Payout(Bet b, int[] dice)
 		{
-			int n = Count(dice, b.Pos), total = dice.Sum();
+			int pos = int.Parse(b.Pos), n = Count(dice, pos), total = dice.Sum();
 			if (b.Type == 1) return n > 0 ? n : (double?)null;
-			if (b.Type == 2) return b.Pos == HmlPos(total) ? Hml[b.Pos] : (double?)null;
-			if (b.Type == 3) return b.Pos == EomPos(dice) ? Eom[b.Pos] : (double?)null;
-			return b.Type == 4 && b.Pos == total - 3 ? Totals[b.Pos] : (double?)null;
+			if (b.Type == 2) return pos == HmlPos(total) ? Hml[pos] : (double?)null;
+			if (b.Type == 3) return pos == EomPos(dice) ? Eom[pos] : (double?)null;
+			return b.Type == 4 && pos == total - 3 ? Totals[pos] : (double?)null;
 		}
 
 		protected override void Results(SFSObject mr, int[] dice, List<Bet> bets, Func<Bet, double> win)
@@ -109,7 +102,7 @@ namespace GameServer
 			mr.PutUtfString("facesflag", faces.Length > 0 ? string.Join(",", faces) : "none");
 		}
 
-		protected override void Put(SFSObject mr, string key, object value) { mr.PutUtfString(key, value.ToString()); }
+		protected override void Put(SFSObject mr, string key, object value) { mr.PutUtfString(key, value is double ? Bet.Num((double)value) : (string)value); }
 	}
 
 	[Room("SicBoTimer")]
@@ -151,15 +144,16 @@ namespace GameServer
 
 		protected override double? Payout(Bet b, int[] d)
 		{
+			int pos = int.Parse(b.Pos);
 			switch (b.Type)
 			{
-				case 0: int n = Count(d, b.Pos); return n > 0 ? n : (double?)null;
-				case 1: return Count(d, b.Pos) >= 2 ? Pays[1] : (double?)null;
-				case 2: return PairPositions(d).Contains(b.Pos) ? Pays[2] : (double?)null;
-				case 3: return Triple(d) && d[0] == b.Pos ? Pays[3] : (double?)null;
+				case 0: int n = Count(d, pos); return n > 0 ? n : (double?)null;
+				case 1: return Count(d, pos) >= 2 ? Pays[1] : (double?)null;
+				case 2: return PairPositions(d).Contains(pos) ? Pays[2] : (double?)null;
+				case 3: return Triple(d) && d[0] == pos ? Pays[3] : (double?)null;
 				case 4: return Triple(d) ? Pays[4] : (double?)null;
-				case 5: return b.Pos == SmallBig(d) ? Pays[5] : (double?)null;
-				default: return b.Pos == TotalPos(d) ? Totals[b.Pos] : (double?)null;
+				case 5: return pos == SmallBig(d) ? Pays[5] : (double?)null;
+				default: return pos == TotalPos(d) ? Totals[pos] : (double?)null;
 			}
 		}
 
@@ -172,8 +166,8 @@ namespace GameServer
 			mr.PutInt("tripletpositions", Triple(d) ? d[0] : 0);
 			mr.PutInt("totalwinpositions", TotalPos(d));
 			mr.PutIntArray("paircombinationwinpositions", PairPositions(d));
-			mr.PutIntArray("winon_onedice", d.Select(f => (int)bets.Where(b => b.Type == 0 && b.Pos == f).Sum(win)).ToArray());
-			mr.PutIntArray("winon_twodice_comb", PairPositions(d).Select(p => (int)bets.Where(b => b.Type == 2 && b.Pos == p).Sum(win)).ToArray());
+			mr.PutIntArray("winon_onedice", d.Select(f => (int)bets.Where(b => b.Type == 0 && b.Pos == f.ToString()).Sum(win)).ToArray());
+			mr.PutIntArray("winon_twodice_comb", PairPositions(d).Select(p => (int)bets.Where(b => b.Type == 2 && b.Pos == p.ToString()).Sum(win)).ToArray());
 			mr.PutInt("winon_smallbig", on(5)); mr.PutInt("winon_twodice", on(1)); mr.PutInt("winon_tripledice", on(3));
 			mr.PutInt("winon_anytripledice", on(4)); mr.PutInt("winon_total", on(6));
 		}
