@@ -115,6 +115,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SicBoShowsItsPayoutsAndKeepsEachSpotsLimit()
+		{
+			using (Play p = Open("SicBo Timer"))
+			{
+				string o = p.Do("click GameRules");
+				Assert.Contains("Pay05: 1800.00", o);
+				Assert.Contains("Pay21: 600.00", o);
+				o = p.Do("click Close Rules", "click Chip100", "click Single 3", "click Single 3");
+				Assert.Contains("The maximum allowed bet for SINGLE is 100.", o);
+				Assert.Equal("100", Last(o, "Lbl_BetAmt"));
+			}
+		}
+
+		[Fact]
 		public void SicBoUndoesAndRedoes()
 		{
 			using (Play p = Open("SicBo Timer"))
