@@ -146,7 +146,7 @@ namespace Tests
 		[Fact]
 		public void SicBoSendsTheBetsAtTheRedZoneAndPays()
 		{
-			using (Play p = Open("SicBo Timer", 48))
+			using (Play p = Open("SicBo Timer", 47))
 			{
 				p.Do("click Chip10", "click Small", "click Big");
 				string o = p.WaitFor("Lbl_Score:") + p.Do("wait 2");
