@@ -37,6 +37,7 @@ namespace Host
 			logic.timer = Obj("Timer", logic.transform, typeof(RectTransform), typeof(TimerScript)).GetComponent<TimerScript>();
 			logic.timer.overlay = Add<Image>("Clock", logic.timer.transform);
 			logic.timer.lblTimeLeft = Label("TimeLeft", logic.timer.transform);
+			SicBoHelpers(logic.transform);
 			Transform table = Obj("Table", logic.transform, typeof(RectTransform)).transform;
 			Action<SicBoBetRegion.BetType, int, string> region = (type, pos, label) => Region<SicBoBetRegion>(table, pos, label).betType = type;
 			for (int f = 1; f <= 6; f++)

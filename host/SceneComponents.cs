@@ -91,6 +91,15 @@ namespace Host
 			zoom.myCanvas = canvas.GetComponent<Canvas>();
 		}
 
+		// Sic Bo: two slots (InventorySlots, in SicBo's folder) and an item that a drag moves from one to the other.
+		static void SicBoHelpers(Transform gc)
+		{
+			Transform slots = Obj("Slots", Obj("Inventory", gc, typeof(RectTransform)).transform, typeof(RectTransform)).transform;
+			Transform first = Obj("Slot1", slots, typeof(RectTransform), typeof(Image), typeof(InventorySlots)).transform;
+			Obj("Slot2", slots, typeof(RectTransform), typeof(Image), typeof(InventorySlots));
+			Obj("Item", first, typeof(RectTransform), typeof(Image), typeof(CanvasGroup), typeof(LayoutElement), typeof(InventoryItemDragHandler));
+		}
+
 		// Bingo: the result textures' scroller and a per-table click script (neither has a caller; see README).
 		static void BingoHelpers(Button[] tables)
 		{

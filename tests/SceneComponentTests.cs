@@ -95,6 +95,17 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void DraggingTheSicBoItemDropsItIntoTheEmptySlot()
+		{
+			using (Play p = new Play())
+			{
+				p.Enter("CubeGames", "SicBo Timer");
+				p.Do("drag Item Slot2");
+				Assert.Equal("Slot2", GameObject.Find("Item").transform.parent.name);
+			}
+		}
+
 		// Pinches the scene's main camera in to the smallest size, then pans it with one finger.
 		static void PinchAndPan(Play p)
 		{
