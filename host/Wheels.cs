@@ -18,6 +18,7 @@ namespace Host
 			public Type Logic, Rotation, Speed, Pocket, Cam, Results, Bets;
 			public int Numbers = 37;
 			public bool Timer;
+			public float BallScale = 0.4f; // the ball's local scale that the ball manager sets; its body is scaled to keep the ball 0.4 wide
 		}
 
 		// An inspector value: sets the field if the class has it.
@@ -66,11 +67,12 @@ namespace Host
 			}
 			Transform middle = Obj("Object004", null).transform;
 			GameObject manager = Obj("BallManager", null, typeof(Rigidbody));
+			manager.transform.localScale = Vector3.one * (0.4f / k.BallScale);
 			Rigidbody mr = manager.GetComponent<Rigidbody>();
 			mr.isKinematic = true; mr.useGravity = false;
 			GameObject b = Obj("Ball", manager.transform, typeof(Rigidbody), typeof(SphereCollider)).Tagged("Player");
-			b.transform.localPosition = new Vector3(1f, 0.3f, 0f);
-			b.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
+			b.transform.position = new Vector3(1f, 0.3f, 0f);
+			b.transform.localScale = Vector3.one * k.BallScale;
 			b.GetComponent<Rigidbody>().isKinematic = true;
 			b.GetComponent<Rigidbody>().drag = 5f;
 			ball = b.transform;
@@ -104,7 +106,7 @@ namespace Host
 			r.GetComponent<ClickEventHandler>().rightClick.Bind(Call(b, "RCRemoveBet"));
 		}
 
-		// A whole roulette scene: the GameLogic (tag GameController) with its close camera, the wheel and ball, the
+		// A whole roulette scene: the GameLogic (tag GameController) with its close camera and ShowResults, the wheel and ball, the
 		// table, the result strip, and the panel of labels, chips, buttons and windows each logic binds.
 		public static Component Roulette(Kit k, params object[] others)
 		{
@@ -118,14 +120,13 @@ namespace Host
 			Set(cam, "camPosition", Obj("CloseCam", null, typeof(Camera)).transform);
 			Set(logic, "innerWheel", wheel); Set(logic, "baseWheel", wheel); Set(logic, "ballPosition", ball);
 			Transform numbers = Table(canvas, k, others);
-			GameObject results = Obj("ShowResults", canvas, typeof(RectTransform), typeof(AudioSource));
-			Component sr = results.AddComponent(k.Results);
+			Component sr = gl.AddComponent(k.Results);
 			Set(sr, "numParent", numbers);
 			Set(sr, "resultsAnim", Prefab(Obj("ResultMarker", null, typeof(RectTransform))).transform);
 			Set(sr, "resultsLabel", Label("resultsLabel", canvas));
 			GameObject chip = Obj("ChipObj", null, typeof(RectTransform));
 			Label("Text", chip.transform);
-			Set(logic, "ChipObj", Prefab(chip).transform);
+			Set(logic, "ChipObj", Prefab(chip).transform); Set(logic, "chipPlacedPrefab", chip.transform);
 			Set(logic, "otherScript", Obj("Atlas", null, typeof(BingoAtlas)));
 			Obj("m_CUICamera", null, typeof(Camera));
 			foreach (string l in new[] { "playerIDLabel", "balanceLabel", "totalBetLabel", "winLabel", "paidAmt", "previousResultsLabel", "hid", "ReloginLabel", "alert" })
