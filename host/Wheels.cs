@@ -114,12 +114,11 @@ namespace Host
 			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
 			GameObject gl = Obj("GameLogic", null, typeof(AudioSource)).Tagged("GameController");
 			Component logic = gl.AddComponent(k.Logic);
-			Transform ball, pockets;
+			Transform numbers = Table(canvas, k, others), ball, pockets;
 			Component wheel = Wheel(k, out ball, out pockets);
 			Component cam = gl.AddComponent(k.Cam);
 			Set(cam, "camPosition", Obj("CloseCam", null, typeof(Camera)).transform);
 			Set(logic, "innerWheel", wheel); Set(logic, "baseWheel", wheel); Set(logic, "ballPosition", ball);
-			Transform numbers = Table(canvas, k, others);
 			Component sr = gl.AddComponent(k.Results);
 			Set(sr, "numParent", numbers);
 			Set(sr, "resultsAnim", Prefab(Obj("ResultMarker", null, typeof(RectTransform))).transform);

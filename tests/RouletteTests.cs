@@ -12,6 +12,14 @@ namespace Tests
 		protected abstract (string Tile, string Scene, int Close, string Category)[] Games { get; }
 		// A straight number (the seed's first draw), another number, the outside bet, the number 00 if any.
 		protected virtual string Winner { get { return "9"; } }
+		protected virtual string Other { get { return "17"; } }
+		// What the game says to a chip over a straight bet's limit; a payout label of the rules; the winner in the strip.
+		protected virtual string OverLimit { get { return "Will Reach Max Bet Limit With This Chip"; } }
+		protected virtual string Payout { get { return "payoutfordozen: 30"; } }
+		protected virtual string Shown { get { return Winner + "</color>"; } }
+		protected virtual string Result { get { return "resultsLabel: " + Winner; } }
+		// A game whose rules window leaves the payout labels blank (its ShowRules never fills them).
+		protected virtual string NoPayouts { get { return null; } }
 
 		(string Tile, string Scene, int Close, string Category) Untimed { get { return Games[0]; } }
 		(string Tile, string Scene, int Close, string Category)[] Timed { get { return Games.Skip(1).ToArray(); } }
@@ -50,16 +58,16 @@ namespace Tests
 			foreach (var g in Games)
 				using (Play p = Enter(g))
 				{
-					Assert.Contains("Please select a Chip before placing bets!", p.Do("click 17"));
-					string o = p.Do("click Chip10", "click 17", "click 17");
+					Assert.Contains("Please select a Chip before placing bets!", p.Do("click " + Other));
+					string o = p.Do("click Chip10", "click " + Other, "click " + Other);
 					Assert.Contains("ChipObj(Clone): 20", o);
 					Assert.Contains("totalBetLabel: 20", o);
 					Assert.Contains("balanceLabel: 9980.00", o);
 					o = p.Do("click Chip50", "click Dozens/1");
 					Assert.Contains("totalBetLabel: 70", o);
 					Assert.Contains("balanceLabel: 9930.00", o);
-					o = p.Do("click Chip3k", "click 17");
-					Assert.Contains("Will Reach Max Bet Limit With This Chip", o);
+					o = p.Do("click Chip3k", "click " + Other);
+					Assert.Contains(OverLimit, o);
 					Assert.DoesNotContain("totalBetLabel", o);
 					Assert.Equal(10000, Balance(p));
 				}
@@ -71,8 +79,8 @@ namespace Tests
 			foreach (var g in Games)
 				using (Play p = Enter(g))
 				{
-					p.Do("click Chip10", "click 17", "click Dozens/1");
-					string o = p.Do("rclick 17");
+					p.Do("click Chip10", "click " + Other, "click Dozens/1");
+					string o = p.Do("rclick " + Other);
 					Assert.Contains("totalBetLabel: 10", o);
 					Assert.Contains("balanceLabel: 9990.00", o);
 					o = p.Do("key D");
@@ -92,19 +100,19 @@ namespace Tests
 			using (Play p = Enter(Untimed))
 			{
 				Assert.Equal("", p.Do("key Return"));
-				string o = p.Do("click Chip10", "click " + Winner, "click 17", "key Return") + p.WaitFor("rebetButton: Rebet");
-				Assert.Contains("resultsLabel: " + Winner, o);
+				string o = p.Do("click Chip10", "click " + Winner, "click " + Other, "key Return") + p.WaitFor("rebetButton: Rebet");
+				Assert.Contains(Result, o);
 				Assert.Contains("winLabel: 360", o);
 				Assert.Contains("balanceLabel: 10340.00", o);
 				Assert.Equal(10340, Balance(p));
 				Assert.Equal(Winner, GameObject.FindWithTag("Player").transform.parent.name);
-				Assert.Contains("Please Click on Rebet button", p.Do("click 17"));
+				Assert.Contains("Please Click on Rebet button", p.Do("click " + Other));
 				o = p.Do("click ButtonHistory");
 				Assert.Contains("m_lBallPosLabel: \n" + Winner, o);
 				Assert.Contains("m_lWonLabel: \n360", o);
 				o = p.Do("click Close history", "click Rebet", "click Spin") + p.WaitFor("rebetButton: Rebet");
 				Assert.Contains("previousResultsLabel: ", o);
-				Assert.Contains(Winner + "</color>", o);
+				Assert.Contains(Shown, o);
 				Assert.Contains("hid: 2", o);
 			}
 		}
@@ -120,9 +128,9 @@ namespace Tests
 					Assert.Equal(10000, Balance(p));
 					Image ring = GameObject.Find("pink_circle").GetComponent<Image>();
 					p.WaitUntil(_ => ring.color == Color.red);
-					Assert.Contains("No More Play Please", p.Do("click 17"));
+					Assert.Contains("No More Play Please", p.Do("click " + Other));
 					o = p.WaitFor("winLabel: ");
-					Assert.Contains("resultsLabel: " + Winner, o);
+					Assert.Contains(Result, o);
 					Assert.Contains("winLabel: 360", o);
 					Assert.Contains("balanceLabel: 10350.00", o);
 					Assert.Equal(10350, Balance(p));
@@ -138,8 +146,9 @@ namespace Tests
 					Assert.Contains("CloseHistory: Close history", p.Do("click History"));
 					Assert.DoesNotContain("CloseHistory", p.Do("click Close history", "show"));
 					string o = p.Do("click Rules");
-					Assert.Contains("payoutforstraight: 360", o);
-					Assert.Contains("payoutfordozen: 30", o);
+					Assert.Contains("CloseRules: Close rules", o);
+					if (g.Scene != NoPayouts) Assert.Contains("payoutforstraight: 360", o);
+					if (g.Scene != NoPayouts) Assert.Contains(Payout, o);
 					Assert.DoesNotContain("CloseRules", p.Do("click Close rules", "show"));
 				}
 		}
@@ -169,7 +178,7 @@ namespace Tests
 			foreach (var g in Games)
 				using (Play p = Enter(g))
 				{
-					p.Do("click Chip10", "click 17");
+					p.Do("click Chip10", "click " + Other);
 					p.Server.SetBalance("alice", 9500);
 					string o = p.Do("click Lobby") + p.WaitFor("RealChips: 9500");
 					Assert.Equal("MainMenu", p.Game.SceneName);
@@ -187,6 +196,36 @@ namespace Tests
 			{
 				return new[] { ("LUCKY 36", "ERoulette", 0, "WheelGames"), ("LUCKY 36 TIMER", "ERouletteTimer", 40, "TimerGames"), ("LUCKY 36 MINI TIMER", "ERouletteMiniTimer", 35, "TimerGames") };
 			}
+		}
+	}
+}
+
+namespace Tests
+{
+	public class SpecialRoulette18Tests : RouletteTests
+	{
+		protected override string Winner { get { return "4"; } }
+		protected override string Shown { get { return "     4\n"; } }
+		protected override string Result { get { return "resultsLabel:  4"; } }
+		protected override string NoPayouts { get { return "SpecialAmRoulette18Timer"; } }
+		protected override (string Tile, string Scene, int Close, string Category)[] Games
+		{
+			get
+			{
+				return new[] { ("SPECIAL LUCKY 18", "SpecialAmRoulette18", 0, "WheelGames"), ("SPECIAL LUCKY 18 TIMER", "SpecialAmRoulette18Timer", 50, "TimerGames"), ("SPECIAL LUCKY 18 MINI TIMER", "SpecialAmRoulette18MiniTimer", 30, "TimerGames") };
+			}
+		}
+	}
+
+	public class SpecialRoulette12Tests : RouletteTests
+	{
+		protected override string Winner { get { return "3"; } }
+		protected override string Other { get { return "7"; } }
+		protected override string OverLimit { get { return "Max straight bet is 3000"; } }
+		protected override string Payout { get { return "payoutforsix: 30"; } }
+		protected override (string Tile, string Scene, int Close, string Category)[] Games
+		{
+			get { return new[] { ("LUCKY 12", "SpecialRoulette12", 0, "WheelGames"), ("LUCKY 12 TIMER", "SpecialRoulette12Timer", 24, "TimerGames") }; }
 		}
 	}
 }
