@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static Host.Build;
 
@@ -99,11 +100,13 @@ namespace Host
 
 		static void Region(Transform parent, string pos, Type bets, int type)
 		{
-			GameObject r = Obj(pos, parent, typeof(BoxCollider), typeof(ClickEventHandler));
+			GameObject r = Obj(pos, parent, typeof(BoxCollider));
 			Component b = r.AddComponent(bets);
 			Set(b, "betType", type); Set(b, "minBetLimit", 2); Set(b, "maxBetLimit", type == 1 ? 1000 : 5000);
-			r.GetComponent<ClickEventHandler>().rightClick = new UnityEvent();
-			r.GetComponent<ClickEventHandler>().rightClick.Bind(Call(b, "RCRemoveBet"));
+			if (b is IPointerClickHandler) return; // the script takes its own right click
+			ClickEventHandler rc = r.AddComponent<ClickEventHandler>();
+			rc.rightClick = new UnityEvent();
+			rc.rightClick.Bind(Call(b, "RCRemoveBet"));
 		}
 
 		// A whole roulette scene: the GameLogic (tag GameController) with its close camera and ShowResults, the wheel and ball, the
