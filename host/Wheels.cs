@@ -18,8 +18,8 @@ namespace Host
 		{
 			public Type Logic, Rotation, Speed, Pocket, Cam, Results, Bets;
 			public int Numbers = 37;
+			public float BallScale = 0.4f; // the ball's local scale that the ball manager sets
 			public bool Timer;
-			public float BallScale = 0.4f; // the ball's local scale that the ball manager sets; its body is scaled to keep the ball 0.4 wide
 		}
 
 		// An inspector value: sets the field if the class has it.
@@ -60,7 +60,8 @@ namespace Host
 			pockets = wheel.transform;
 			for (int i = 0; i < k.Numbers; i++)
 			{
-				GameObject p = Obj(i.ToString(), pockets, typeof(BoxCollider), k.Pocket);
+				GameObject p = Obj(i.ToString(), pockets, typeof(BoxCollider));
+				if (k.Pocket != null) p.AddComponent(k.Pocket);
 				float a = i * 2f * Mathf.PI / k.Numbers;
 				p.transform.localPosition = new Vector3(Mathf.Cos(a), 0f, Mathf.Sin(a));
 				BoxCollider c = p.GetComponent<BoxCollider>();
@@ -68,11 +69,11 @@ namespace Host
 			}
 			Transform middle = Obj("Object004", null).transform;
 			GameObject manager = Obj("BallManager", null, typeof(Rigidbody));
-			manager.transform.localScale = Vector3.one * (0.4f / k.BallScale);
 			Rigidbody mr = manager.GetComponent<Rigidbody>();
 			mr.isKinematic = true; mr.useGravity = false;
+			manager.transform.localScale = Vector3.one * (0.4f / k.BallScale);
 			GameObject b = Obj("Ball", manager.transform, typeof(Rigidbody), typeof(SphereCollider)).Tagged("Player");
-			b.transform.position = new Vector3(1f, 0.3f, 0f);
+			b.transform.localPosition = new Vector3(1f, 0.3f, 0f) * (k.BallScale / 0.4f);
 			b.transform.localScale = Vector3.one * k.BallScale;
 			b.GetComponent<Rigidbody>().isKinematic = true;
 			b.GetComponent<Rigidbody>().drag = 5f;
@@ -84,7 +85,8 @@ namespace Host
 		}
 
 		// The bet table "BetRegion": "Numbers" holds the straight regions "0".."n-1" in order (ShowResults' numParent),
-		// then one region per (group, position, bet type); each region is a collider with the AllBets script.
+		// then one region per (group, position, bet type); each region is a collider with the AllBets script, and a
+		// ClickEventHandler whose right click removes the bet where the script has no pointer handler of its own.
 		public static Transform Table(Transform parent, Kit k, params object[] others)
 		{
 			Transform table = Obj("BetRegion", parent, typeof(RectTransform)).Tagged("BetRegion").transform;

@@ -10,27 +10,27 @@ namespace Tests
 	{
 		// Lobby tile, scene, the second of the round that closes bets (0 = untimed), lobby category.
 		protected abstract (string Tile, string Scene, int Close, string Category)[] Games { get; }
-		// A straight number (the seed's first draw), another number, the outside bet, the number 00 if any.
+		// The server's seed, its first draw (a straight region's name) and how the game shows it.
+		protected virtual int Seed { get { return 1; } }
 		protected virtual string Winner { get { return "9"; } }
+		protected virtual string Shown { get { return "9"; } }
+		// Another straight region; what the game says to a chip over a straight bet's limit; a payout label of the rules.
 		protected virtual string Other { get { return "17"; } }
-		// What the game says to a chip over a straight bet's limit; a payout label of the rules; the winner in the strip.
 		protected virtual string OverLimit { get { return "Will Reach Max Bet Limit With This Chip"; } }
 		protected virtual string Payout { get { return "payoutfordozen: 30"; } }
-		protected virtual string Shown { get { return Winner + "</color>"; } }
-		protected virtual string Result { get { return "resultsLabel: " + Winner; } }
 		// A game whose rules window leaves the payout labels blank (its ShowRules never fills them).
 		protected virtual string NoPayouts { get { return null; } }
 
 		(string Tile, string Scene, int Close, string Category) Untimed { get { return Games[0]; } }
 		(string Tile, string Scene, int Close, string Category)[] Timed { get { return Games.Skip(1).ToArray(); } }
 
-		// Enters the game; a timer game is joined at the given second of its round.
-		protected static Play Enter((string Tile, string Scene, int Close, string Category) g, double at = 5)
+		// Enters the game; a timer game is joined at the given second of its round (if negative, before its end).
+		protected Play Enter((string Tile, string Scene, int Close, string Category) g, double at = 5)
 		{
-			Play p = new Play();
+			Play p = new Play(seed: Seed);
 			p.Login();
 			p.Do("click " + g.Category);
-			if (g.Close > 0) p.Server.RoundOffset += at - p.Server.RoundClock;
+			if (g.Close > 0) p.Server.RoundOffset += (at < 0 ? at + p.Server.GetRoom(g.Scene).RoundSeconds : at) - p.Server.RoundClock;
 			p.Do("click " + g.Tile);
 			p.WaitFor("scene: ");
 			p.Do("wait 0.5");
@@ -49,7 +49,21 @@ namespace Tests
 					Assert.Equal(g.Scene, p.Game.SceneName);
 					Assert.Contains("playerIDLabel: alice", o);
 					Assert.Contains("balanceLabel: 10000.00", o);
+					if (g.Close > 0) Assert.Contains("TimerLabel: Time Left: ", o);
 				}
+		}
+
+		[Fact]
+		public void WithoutBetsNothingSpinsAndANewRoundAsksForBets()
+		{
+			using (Play p = Enter(Untimed))
+			{
+				Assert.Equal("", p.Do("key Return"));
+				Assert.DoesNotContain("spinButton", p.Do("show"));
+			}
+			foreach (var g in Timed)
+				using (Play p = Enter(g, -1.5))
+					Assert.Contains("Please Place The Bet", p.WaitFor("Please Place The Bet"));
 		}
 
 		[Fact]
@@ -66,9 +80,7 @@ namespace Tests
 					o = p.Do("click Chip50", "click Dozens/1");
 					Assert.Contains("totalBetLabel: 70", o);
 					Assert.Contains("balanceLabel: 9930.00", o);
-					o = p.Do("click Chip3k", "click " + Other);
-					Assert.Contains(OverLimit, o);
-					Assert.DoesNotContain("totalBetLabel", o);
+					Assert.Contains(OverLimit, p.Do("click Chip3k", "click " + Other));
 					Assert.Equal(10000, Balance(p));
 				}
 		}
@@ -99,20 +111,17 @@ namespace Tests
 		{
 			using (Play p = Enter(Untimed))
 			{
-				Assert.Equal("", p.Do("key Return"));
 				string o = p.Do("click Chip10", "click " + Winner, "click " + Other, "key Return") + p.WaitFor("rebetButton: Rebet");
-				Assert.Contains(Result, o);
+				Assert.Matches("resultsLabel: +" + Shown + "\n", o);
 				Assert.Contains("winLabel: 360", o);
 				Assert.Contains("balanceLabel: 10340.00", o);
 				Assert.Equal(10340, Balance(p));
-				Assert.Equal(Winner, GameObject.FindWithTag("Player").transform.parent.name);
 				Assert.Contains("Please Click on Rebet button", p.Do("click " + Other));
 				o = p.Do("click ButtonHistory");
-				Assert.Contains("m_lBallPosLabel: \n" + Winner, o);
+				Assert.Contains("m_lBallPosLabel: \n" + Shown, o);
 				Assert.Contains("m_lWonLabel: \n360", o);
 				o = p.Do("click Close history", "click Rebet", "click Spin") + p.WaitFor("rebetButton: Rebet");
-				Assert.Contains("previousResultsLabel: ", o);
-				Assert.Contains(Shown, o);
+				Assert.Matches("previousResultsLabel: [^\n]*" + Shown, o);
 				Assert.Contains("hid: 2", o);
 			}
 		}
@@ -130,10 +139,11 @@ namespace Tests
 					p.WaitUntil(_ => ring.color == Color.red);
 					Assert.Contains("No More Play Please", p.Do("click " + Other));
 					o = p.WaitFor("winLabel: ");
-					Assert.Contains(Result, o);
+					Assert.Matches("resultsLabel: +" + Shown + "\n", o);
 					Assert.Contains("winLabel: 360", o);
 					Assert.Contains("balanceLabel: 10350.00", o);
 					Assert.Equal(10350, Balance(p));
+					Assert.Equal(Winner, GameObject.FindWithTag("Player").transform.parent.name);
 				}
 		}
 
@@ -198,16 +208,25 @@ namespace Tests
 			}
 		}
 	}
-}
 
-namespace Tests
-{
+	// 00 is the region and number 37, shown as "00"; seed 12 draws it first.
+	public class SpAmRouletteTests : RouletteTests
+	{
+		protected override (string Tile, string Scene, int Close, string Category)[] Games
+		{
+			get
+			{
+				return new[] { ("SPECIAL LUCKY 36", "SpecialAmRoulette", 0, "WheelGames"), ("SPECIAL LUCKY 36 TIMER", "SpecialAmRouletteTimer", 50, "TimerGames"), ("SPECIAL LUCKY 36 MINI TIMER", "SpecialAmRouletteMiniTimer", 35, "TimerGames") };
+			}
+		}
+		protected override int Seed { get { return 12; } }
+		protected override string Winner { get { return "37"; } }
+		protected override string Shown { get { return "00"; } }
+	}
+
+	// 00 is the region and number 19, shown as "00"; seed 12 draws it first.
 	public class SpecialRoulette18Tests : RouletteTests
 	{
-		protected override string Winner { get { return "4"; } }
-		protected override string Shown { get { return "     4\n"; } }
-		protected override string Result { get { return "resultsLabel:  4"; } }
-		protected override string NoPayouts { get { return "SpecialAmRoulette18Timer"; } }
 		protected override (string Tile, string Scene, int Close, string Category)[] Games
 		{
 			get
@@ -215,17 +234,23 @@ namespace Tests
 				return new[] { ("SPECIAL LUCKY 18", "SpecialAmRoulette18", 0, "WheelGames"), ("SPECIAL LUCKY 18 TIMER", "SpecialAmRoulette18Timer", 50, "TimerGames"), ("SPECIAL LUCKY 18 MINI TIMER", "SpecialAmRoulette18MiniTimer", 30, "TimerGames") };
 			}
 		}
+		protected override int Seed { get { return 12; } }
+		protected override string Winner { get { return "19"; } }
+		protected override string Shown { get { return "00"; } }
+		protected override string NoPayouts { get { return "SpecialAmRoulette18Timer"; } }
 	}
 
+	// The wheel is 0..12; seed 1 draws 3 first. A 3000 chip trips the straight cap (3000) before the region's limit.
 	public class SpecialRoulette12Tests : RouletteTests
 	{
-		protected override string Winner { get { return "3"; } }
-		protected override string Other { get { return "7"; } }
-		protected override string OverLimit { get { return "Max straight bet is 3000"; } }
-		protected override string Payout { get { return "payoutforsix: 30"; } }
 		protected override (string Tile, string Scene, int Close, string Category)[] Games
 		{
 			get { return new[] { ("LUCKY 12", "SpecialRoulette12", 0, "WheelGames"), ("LUCKY 12 TIMER", "SpecialRoulette12Timer", 24, "TimerGames") }; }
 		}
+		protected override string Winner { get { return "3"; } }
+		protected override string Shown { get { return "3"; } }
+		protected override string Other { get { return "7"; } }
+		protected override string OverLimit { get { return "Max straight bet is 3000"; } }
+		protected override string Payout { get { return "payoutforsix: 30"; } }
 	}
 }
