@@ -133,8 +133,11 @@ namespace Host
 
 		static bool Clickable(GameObject g) { return g.GetComponents<Component>().Any(c => c is IEventSystemHandler || c is Collider || Engine.Has(c, "OnClick")); }
 
+		// "click LeftShift+X" holds the keys for the click's frame.
 		void Click(string x, PointerEventData.InputButton button)
 		{
+			KeyCode k;
+			for (int i; (i = x.IndexOf('+')) > 0 && Enum.TryParse(x.Substring(0, i), true, out k); x = x.Substring(i + 1)) { Input.Press(k); held.Add(k); }
 			GameObject g = Target(x);
 			if (g == null) return;
 			Input.mousePosition = Camera.main != null ? g.transform.position : Vector3.zero;
