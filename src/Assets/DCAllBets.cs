@@ -173,7 +173,7 @@ public class DCAllBets : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
         }
         else if (Input.GetKeyDown(KeyToDetect) || Input.GetKeyDown(KeyToDetect2))
         {
-            if (!gameLogic.isWindowopend)
+            if (!(Application.loadedLevelName.Equals("DoubleChance") ? gameLogic.isWindowopend : gameLogicTimer.isWindowopend))
             PlaceBet();
         }
     }
