@@ -5,19 +5,12 @@ namespace Tests
 {
 	public class DoubleChanceTests
 	{
-		static Play Enter(out string o)
-		{
-			Play p = new Play();
-			o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
-			return p;
-		}
-
 		[Fact]
 		public void TheTileOpensTheTableWithNameAndBalance()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
 				Assert.Equal("DoubleChance", p.Game.SceneName);
 				Assert.Contains("PlayerIDLabel: alice", o);
 				Assert.Contains("BalanceLabel: 10000.00", o);
@@ -27,9 +20,9 @@ namespace Tests
 		[Fact]
 		public void BetsGoOnByClickAndHotkeyAndTheScriptsMistakesAreRefused()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
 				Assert.Contains("AlertMsg: Please select a Chip before placing bets!", p.Do("click 3"));
 				Assert.Contains("AlertMsg: Minimum play amount is 10 Board Bet position", p.Do("click Chip5", "click 3"));
 				o = p.Do("click Chip10", "click 3", "key Alpha5", "wait 0.1");
@@ -42,9 +35,9 @@ namespace Tests
 		[Fact]
 		public void RightClickRemovesDDoublesAndCClears()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
 				p.Do("click Chip10", "click 45", "click 3");
 				Assert.Contains("TotalBetLabel: 10", p.Do("rclick 45"));
 				o = p.Do("key D");
@@ -58,9 +51,9 @@ namespace Tests
 		[Fact]
 		public void EnterSpinsBothWheelsOntoTheServersDigitsAndRebetPlaysTheBetsAgain()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
 				o = p.Do("click Chip10", "click 2", "click 45", "key Return") + p.WaitFor("CombinedResult: 21");
 				Assert.Contains("OuterResultLabel:   2", o);
 				Assert.Contains("InnerResultLabel:   1", o);
@@ -78,9 +71,9 @@ namespace Tests
 		[Fact]
 		public void TheHistoryWindowListsTheSpinAndCloses()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
 				p.Do("click Chip10", "click 45", "click Spin");
 				p.WaitFor("CombinedResult");
 				o = p.Do("click History");
@@ -95,9 +88,9 @@ namespace Tests
 		[Fact]
 		public void RefreshedChipsWaitForTheRefreshButton()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
 				p.Server.Refresh("alice", 500);
 				p.WaitFor("Refresh: Refresh");
 				Assert.Contains("AlertMsg: Accept Refresh Amount", p.Do("click History"));
@@ -108,9 +101,9 @@ namespace Tests
 		[Fact]
 		public void BackLeavesTheRoomForTheLobby()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Enter("WheelGames", "LUCKY DOUBLE CHANCE");
 				o = p.Do("click Back") + p.WaitFor("RealChips: 10000");
 				Assert.Equal("MainMenu", p.Game.SceneName);
 				Assert.Null(p.Server.SessionsOf("alice").Single().Room);
@@ -121,21 +114,19 @@ namespace Tests
 	public class DoubleChanceTimerTests
 	{
 		// Joins the timer room the given second into its round (the clock runs in real time).
-		static Play Enter(int second, out string o)
+		static string Enter(Play p, int second)
 		{
-			Play p = new Play();
-			o = p.Login() + p.Do("click TimerGames");
+			string o = p.Login() + p.Do("click TimerGames");
 			p.Server.RoundOffset += second - p.Server.RoundClock % 74;
-			o += p.Do("click LUCKY DOUBLE CHANCE TIMER") + p.WaitFor("scene: ") + p.Do("wait 0.5");
-			return p;
+			return o + p.Do("click LUCKY DOUBLE CHANCE TIMER") + p.WaitFor("scene: ") + p.Do("wait 0.5");
 		}
 
 		[Fact]
 		public void TheTileOpensTheTableOnTheClockAndBackLeavesIt()
 		{
-			string o;
-			using (Play p = Enter(20, out o))
+			using (Play p = new Play())
 			{
+				string o = Enter(p, 20);
 				Assert.Equal("DoubleChanceTimer", p.Game.SceneName);
 				Assert.Contains("TimerLabel: Time Left: 40", o);
 				Assert.Contains("BalanceLabel: 10000.00", o);
@@ -148,9 +139,9 @@ namespace Tests
 		[Fact]
 		public void TheClockSendsTheBetsAndBothWheelsShowTheWin()
 		{
-			string o;
-			using (Play p = Enter(47, out o))
+			using (Play p = new Play())
 			{
+				string o = Enter(p, 47);
 				o = p.Do("click Chip10", "click 2", "key Alpha4", "wait 0.1");
 				Assert.Contains("TotalBetLabel: 20", o);
 				o = p.WaitFor("CombinedResult: 21");
@@ -165,9 +156,9 @@ namespace Tests
 		[Fact]
 		public void BetsAreRefusedInTheLastTenSeconds()
 		{
-			string o;
-			using (Play p = Enter(51, out o))
+			using (Play p = new Play())
 			{
+				string o = Enter(p, 51);
 				Assert.Contains("AlertMsg: No More Play Please", p.Do("click Chip10", "click 2"));
 			}
 		}

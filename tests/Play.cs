@@ -65,6 +65,13 @@ namespace Tests
 			return o + WaitFor("scene: ") + Do("wait 0.5");
 		}
 
+		// From the start: log in and join a room that no lobby tile names (the host's `join`).
+		public string Join(string room)
+		{
+			string o = Login() + Do("join " + room);
+			return o + WaitFor("scene: ") + Do("wait 0.5");
+		}
+
 		public void Dispose()
 		{
 			Game.Stop();

@@ -4,20 +4,12 @@ namespace Tests
 {
 	public class TripleWheelTests
 	{
-		// No lobby tile names the room: the player joins it by name.
-		static Play Enter(out string o)
-		{
-			Play p = new Play();
-			o = p.Login() + p.Do("join TripleWheel") + p.WaitFor("scene: ") + p.Do("wait 0.5");
-			return p;
-		}
-
 		[Fact]
 		public void JoiningOpensTheTableWithNameAndBalance()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Join("TripleWheel");
 				Assert.Equal("TripleWheel", p.Game.SceneName);
 				Assert.Contains("PlayerID: alice", o);
 				Assert.Contains("Balance: 10000", o);
@@ -28,9 +20,9 @@ namespace Tests
 		[Fact]
 		public void AChipBetsThreeTimesItsAmountAndShiftClickTakesTheBetBack()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Join("TripleWheel");
 				o = p.Do("click Chip5", "click 17", "click 17");
 				Assert.Contains("TotalBet: 30", o);
 				Assert.Contains("Balance: 9970", o);
@@ -44,9 +36,9 @@ namespace Tests
 		[Fact]
 		public void ClearGivesTheBetsBackAndDoubleDoublesThem()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Join("TripleWheel");
 				o = p.Do("click Chip10", "click 3", "click DOUBLE");
 				Assert.Contains("TotalBet: 60", o);
 				Assert.Contains("Balance: 9940", o);
@@ -61,9 +53,9 @@ namespace Tests
 		[Fact]
 		public void TheReelsStopOnTheServersNumbersAndSpinAndRebetPlaysTheBetsAgain()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Join("TripleWheel");
 				o = p.Do("click Chip5", "click 17", "click 0", "click SPIN") + p.WaitFor("Spin: SPIN & REBET");
 				Assert.Contains("Reel1Result: 9", o);
 				Assert.Contains("Reel2Result:   4", o);
@@ -82,9 +74,9 @@ namespace Tests
 		[Fact]
 		public void HistoryAndRulesOpenOverTheTableAndCloseAgain()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Join("TripleWheel");
 				o = p.Do("click HISTORY");
 				Assert.Contains("Title: HISTORY", o);
 				Assert.DoesNotContain("Title: RULES", p.Do("click RULES"));
@@ -101,9 +93,9 @@ namespace Tests
 		[Fact]
 		public void ABetOrASpinWithoutAChipIsRefusedWithAnAlert()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Join("TripleWheel");
 				o = p.Do("click 17");
 				Assert.Contains("AlertInfo: Please select a Chip before placing bets!", o);
 				Assert.Contains("TotalBet: 0", p.Do("show"));
@@ -117,9 +109,9 @@ namespace Tests
 		[Fact]
 		public void ExitLeavesTheRoomForTheLobby()
 		{
-			string o;
-			using (Play p = Enter(out o))
+			using (Play p = new Play())
 			{
+				string o = p.Join("TripleWheel");
 				p.Do("click Chip5", "click 17");
 				o = p.Do("click EXIT") + p.WaitFor("RealChips: 10000");
 				Assert.Equal("MainMenu", p.Game.SceneName);
