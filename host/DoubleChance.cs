@@ -93,13 +93,11 @@ namespace Host
 
 		static DCAllBets DcRegion(string name, Transform board, DCAllBets.BetType type, int min, int max)
 		{
-			Button b = Btn(name, board, null, null);
-			b.gameObject.Tagged("BetRegion").AddComponent<BoxCollider>();
-			DCAllBets region = b.gameObject.AddComponent<DCAllBets>();
+			// A collider that takes NGUI's OnClick, and the right click through DCAllBets' pointer handler.
+			DCAllBets region = Obj(name, board, typeof(RectTransform), typeof(Image), typeof(BoxCollider), typeof(DCAllBets)).Tagged("BetRegion").GetComponent<DCAllBets>();
 			region.betType = type;
 			region.minBetLimit = min;
 			region.maxBetLimit = max;
-			b.onClick.Bind((UnityEngine.Events.UnityAction)region.OnClick);
 			return region;
 		}
 
