@@ -76,13 +76,14 @@ namespace Host
 			Set(results, "showResultsUI.winResultUITxt", now);
 			Set(results, "showResultsUI.prevResultUITxt", before);
 
-			// Three wheels on one axis, pockets in TW_WheelRotationReel2.StoreWheelNum order, 9.73 degrees apart.
+			// Three wheels on one axis, pockets in TW_WheelRotationReel2.StoreWheelNum order.
 			// The ball's pockets on Reel1 are tall triggers the falling ball stays in; Reel2's and Reel3's pockets
 			// (kinematic bodies) stop their reel when they pass the ball's pocket.
 			Transform wheels = Obj("Wheels", null).transform;
-			Transform reel1 = TwReel("Reel1", wheels, typeof(TW_BaseRotation));
-			Transform reel2 = TwReel("Reel2", wheels, typeof(TW_WheelRotationReel2));
-			Transform reel3 = TwReel("Reel3", wheels, typeof(TW_WheelRotation));
+			Transform reel1 = Obj("Reel1", wheels, typeof(TW_BaseRotation)).transform;
+			Transform reel2 = Obj("Reel2", wheels, typeof(TW_WheelRotationReel2)).transform;
+			Transform reel3 = Obj("Reel3", wheels, typeof(TW_WheelRotation)).transform;
+			foreach (Transform reel in new[] { reel1, reel2, reel3 }) TwPockets(reel, reel2.GetComponent<TW_WheelRotationReel2>().StoreWheelNum);
 			GameObject[] glow = new GameObject[37];
 			for (int n = 0; n <= 36; n++)
 			{
@@ -104,7 +105,7 @@ namespace Host
 
 			TW_BallSpinManager spin = Obj("BallSpin", wheels, typeof(TW_BallSpinManager)).GetComponent<TW_BallSpinManager>();
 			GameObject ball = Obj("Ball", spin.transform, typeof(SphereCollider), typeof(Rigidbody)).Tagged("Player");
-			ball.transform.position = new Vector3(0f, 31f, 10f);
+			ball.transform.position = new Vector3(0f, 31f, 10f); // just above the pockets, on their ring
 			spin.ballRB = ball.GetComponent<Rigidbody>();
 			spin.ballRB.useGravity = false;
 			spin.ballRB.drag = 5f;
@@ -116,20 +117,16 @@ namespace Host
 			Set(spin, "TwResults", results);
 		}
 
-		static readonly int[] twWheelOrder = new TW_WheelRotationReel2().StoreWheelNum;
-
-		// A reel: its script on the turning object, child 0 holds the pockets, child index == number.
-		static Transform TwReel(string name, Transform parent, System.Type script)
+		// Child 0 of a reel holds its pockets, child index == number, placed in the wheel's order 9.73 degrees apart.
+		static void TwPockets(Transform reel, int[] order)
 		{
-			Transform reel = Obj(name, parent, script).transform;
 			Transform pockets = Obj("Pockets", reel).transform;
 			for (int n = 0; n <= 36; n++)
 			{
 				Transform p = Obj(n.ToString(), pockets, typeof(BoxCollider)).transform;
-				p.localRotation = Quaternion.Euler(0f, System.Array.IndexOf(twWheelOrder, n) * 9.73f, 0f);
+				p.localRotation = Quaternion.Euler(0f, System.Array.IndexOf(order, n) * 9.73f, 0f);
 				p.localPosition = p.localRotation * new Vector3(0f, 0f, 10f);
 			}
-			return reel;
 		}
 	}
 }

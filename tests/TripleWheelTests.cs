@@ -84,7 +84,7 @@ namespace Tests
 				Assert.DoesNotContain("Title:", p.Do("show"));
 				o = p.Do("click RULES");
 				Assert.Contains("Title: RULES", o);
-				Assert.Contains("Payouts:", o);
+				Assert.Contains("Payouts: 360", o);
 				p.Do("click CLOSE");
 				Assert.DoesNotContain("Payouts:", p.Do("show"));
 			}
