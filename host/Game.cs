@@ -143,9 +143,7 @@ namespace Host
 			Input.mousePosition = Camera.main != null ? g.transform.position : Vector3.zero;
 			Input.Button((int)button, true);
 			PointerEventData data = new PointerEventData(EventSystem.current) { button = button, pointerPress = g };
-			// NGUI raycast colliders and sent OnClick whatever uGUI handlers did; a uGUI-only object gets it where no handler took it.
-			bool took = ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerClickHandler) != null;
-			if (button == PointerEventData.InputButton.Left && (!took || g.GetComponent<Collider>() != null))
+			if (ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerClickHandler) == null && button == PointerEventData.InputButton.Left)
 			{
 				g.SendMessage("OnClick");
 				if (g.GetComponent<Collider>() != null) { g.SendMessage("OnMouseDown"); g.SendMessage("OnMouseUp"); g.SendMessage("OnMouseUpAsButton"); }
