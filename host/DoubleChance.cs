@@ -93,11 +93,13 @@ namespace Host
 
 		static DCAllBets DcRegion(string name, Transform board, DCAllBets.BetType type, int min, int max)
 		{
-			// A collider that takes NGUI's OnClick, and the right click through DCAllBets' pointer handler.
-			DCAllBets region = Obj(name, board, typeof(RectTransform), typeof(Image), typeof(BoxCollider), typeof(DCAllBets)).Tagged("BetRegion").GetComponent<DCAllBets>();
+			// The button's onClick runs DCAllBets.OnClick; the right click reaches its pointer handler.
+			Button b = Btn(name, board, null, null);
+			DCAllBets region = b.gameObject.Tagged("BetRegion").AddComponent<BoxCollider>().gameObject.AddComponent<DCAllBets>();
 			region.betType = type;
 			region.minBetLimit = min;
 			region.maxBetLimit = max;
+			b.onClick.Bind((UnityEngine.Events.UnityAction)region.OnClick);
 			return region;
 		}
 
