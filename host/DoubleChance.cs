@@ -1,5 +1,7 @@
 // The Double Chance scenes (DCGameLogic, and DCTimerGameLogic on the clock): an outer and an inner wheel of digits 0-9.
+using System;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 using static Host.Build;
 
@@ -15,7 +17,7 @@ namespace Host
 			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
 			GameObject logicObj = Obj("GameLogic", null, timer ? typeof(DCTimerGameLogic) : typeof(DCGameLogic), typeof(AudioSource)).Tagged("GameController");
 			DCGameManager logic = logicObj.GetComponent<DCGameManager>();
-			System.Func<string, UnityEngine.Events.UnityAction> bind = m => (UnityEngine.Events.UnityAction)System.Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), logic, m);
+			Func<string, UnityAction> bind = m => (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), logic, m);
 
 			BingoAtlas atlas = Obj("Atlas", null, typeof(BingoAtlas)).GetComponent<BingoAtlas>();
 			Set(atlas, "Textures", new Texture[] { Tex("CircleGreen"), Tex("CircleBlack"), Tex("refresh"), Tex("refresh2") });
@@ -80,7 +82,7 @@ namespace Host
 			Set(logic, "m_gInnerWheel", DcWheel("InnerWheel", 5f));
 			for (int c = 1; c <= 2; c++)
 			{
-				System.Type cursor = timer ? typeof(DCTimerCursor) : c == 1 ? typeof(CursorDetection1) : typeof(CursorDetection2);
+				Type cursor = timer ? typeof(DCTimerCursor) : c == 1 ? typeof(CursorDetection1) : typeof(CursorDetection2);
 				GameObject g = Obj("Cursor" + c, null, typeof(BoxCollider), typeof(Rigidbody), cursor);
 				g.transform.position = new Vector3(0f, 0f, c == 1 ? 10f : 5f);
 				g.GetComponent<BoxCollider>().isTrigger = true;
@@ -99,7 +101,7 @@ namespace Host
 			region.betType = type;
 			region.minBetLimit = min;
 			region.maxBetLimit = max;
-			b.onClick.Bind((UnityEngine.Events.UnityAction)region.OnClick);
+			b.onClick.Bind((UnityAction)region.OnClick);
 			return region;
 		}
 
