@@ -17,7 +17,7 @@ namespace Host
 			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
 			GameObject logicObj = Obj("GameLogic", null, timer ? typeof(DCTimerGameLogic) : typeof(DCGameLogic), typeof(AudioSource)).Tagged("GameController");
 			DCGameManager logic = logicObj.GetComponent<DCGameManager>();
-			Func<string, UnityAction> bind = m => (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), logic, m);
+			Func<string, UnityAction> bind = m => Wheels.Call(logic, m);
 
 			BingoAtlas atlas = Obj("Atlas", null, typeof(BingoAtlas)).GetComponent<BingoAtlas>();
 			Set(atlas, "Textures", new Texture[] { Tex("CircleGreen"), Tex("CircleBlack"), Tex("refresh"), Tex("refresh2") });
