@@ -163,6 +163,7 @@ public class SlotGameLogic : SlotGameManager
         minTotalBetLimit = 5;
         balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance);
         Circle = GameObject.Find("Circle");
+        m_gLineLabel = GameObject.FindGameObjectsWithTag("LineLabel");
         OnPostInit();
     }
     void OnPostInit()

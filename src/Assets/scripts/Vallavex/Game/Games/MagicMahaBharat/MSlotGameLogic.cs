@@ -165,6 +165,7 @@ public class MSlotGameLogic : MSlotGameManager {
         minTotalBetLimit = 5;
         balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance);
         Circle = GameObject.Find("Circle");
+        m_gLineLabel = GameObject.FindGameObjectsWithTag("LineLabel");
         OnPostInit();
 	}
 
