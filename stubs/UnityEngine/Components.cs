@@ -35,7 +35,8 @@ namespace UnityEngine
 		public Texture mainTexture;
 		public Color color = Color.white;
 		public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-		public Material(Material source) { if (source != null) { mainTexture = source.mainTexture; color = source.color; } }
+		public Material(Material source) { if (source != null) { mainTexture = source.mainTexture; color = source.color; foreach (KeyValuePair<string, Vector2> o in source.offsets) offsets[o.Key] = o.Value; } }
+		internal override Object Clone() { return new Material(this); }
 		internal Material() { }
 		public void SetTextureOffset(string name, Vector2 offset) { offsets[name] = offset; }
 		public Vector2 GetTextureOffset(string name) { Vector2 v; return offsets.TryGetValue(name, out v) ? v : Vector2.zero; }

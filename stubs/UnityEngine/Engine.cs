@@ -264,6 +264,12 @@ namespace UnityEngine
 		// Instantiate copies a hierarchy with its serialized fields, and points references inside the copy at the copy.
 		internal static Object Instantiate(Object original, Transform parent, Vector3? position, Quaternion? rotation)
 		{
+			if (!(original is GameObject) && !(original is Component))
+			{
+				Object copy = original.Clone();
+				copy.name = original.name + "(Clone)";
+				return copy;
+			}
 			GameObject src = original is Component ? ((Component)original).gameObject : (GameObject)original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			List<GameObject> made = new List<GameObject>();
