@@ -1,12 +1,8 @@
-using UnityEngine;
-using UnityEngine.UI;
 using Sfs2X.Entities.Data;
 
-public class MSlotsResults : MonoBehaviour
+public class MSlotsResults : SlotsResults
 {
-    public Text WinLine;
-
-    public void ShowResult(string[] slotslist, double scatterwinamt, double winamt, string scatterstring, SFSArray winlines, double dBalance, bool iswildthere)
+    public override void ShowResult(string[] slotslist, double scatterwinamt, double winamt, string scatterstring, SFSArray winlines, double dBalance, bool iswildthere)
     {
         GetComponent<MSlotGameLogic>().m_SlotAnimation.Play(slotslist, scatterwinamt, winamt, scatterstring, winlines, dBalance, iswildthere);
     }
