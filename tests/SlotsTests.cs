@@ -215,6 +215,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void MahabharatCollectOnTheGambleScreenSendsItsStateAndPlacesNoSpin()
+		{
+			string o;
+			using (Play p = Enter("MAHABHARAT SLOT", out o))
+			{
+				p.Do("type ChipAmount 25", "click Add", "click Spin");
+				p.WaitFor("real chips is");
+				double balance = Balance(p);
+				o = p.Do("wait 6", "click Double", "click Collect", "wait 3");
+				Assert.Contains("sending spin state 1", o);
+				Assert.DoesNotContain("calling show lines", o);
+				Assert.Equal(balance, Balance(p));
+			}
+		}
+
+		[Fact]
 		public void MahabharatReplacesTheWildsWhenAWildLandsOnAPortal()
 		{
 			string o;

@@ -355,6 +355,7 @@ public class MSlotGameLogic : MSlotGameManager {
     {
         SFSObject BetObj = new SFSObject();
         SFSObject gameParameters = new SFSObject();
+        BetObj.PutInt("state",getState());
         BetObj.PutInt("nlines",25);
         BetObj.PutDouble("totalbet", totalBetAmt);
         BetObj.PutInt("p1i", portalIndices[0]);
