@@ -17,8 +17,7 @@ namespace Host
 			dynamic logic, reels;
 			SlotTable(typeof(SlotGameLogic), typeof(SlotsResults), typeof(SlotAnimation), typeof(SlotsHistory), typeof(SlotsHelpScript),
 				new[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "S" }, 9, out logic, out reels);
-			logic.WildAnim = reels.go;
-			logic.gMagicPortal = reels.go;
+			logic.WildAnim = logic.gMagicPortal = new GameObject[0];
 		}
 
 		[Scene("MahaBharatSlots")]
@@ -30,7 +29,7 @@ namespace Host
 				symbols, 25, out logic, out reels);
 			MSlotGameLogic l = logic;
 			MSlotAnimation r = reels;
-			r.videoSlots = r.go;
+			r.videoSlots = new GameObject[0];
 			r.movies = symbols.Select(s => new MovieTexture { name = "Video" + s }).ToArray();
 			r.WildAnim = l.WildAnim = Enumerable.Range(1, 15).Select(i => Obj("Wild" + i, r.LineSymbols.transform, typeof(RectTransform), typeof(Image))).ToArray();
 			r.LineSymbolAnim = l.LineSymbolAnim = Enumerable.Range(1, 15).Select(i => Obj("LineSymbol" + i, r.LineSymbols.transform, typeof(RectTransform), typeof(Image))).ToArray();

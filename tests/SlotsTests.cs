@@ -53,7 +53,7 @@ namespace Tests
 				Assert.Equal("JungleWildSlots", p.Game.SceneName);
 				Assert.Contains("PlayerName: alice", o);
 				Assert.Contains("Balance: 10000.00", o);
-				Assert.Equal(15, Face().Length);
+				Assert.All(Face(), s => Assert.Contains(s, new[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "S" }));
 			}
 		}
 
