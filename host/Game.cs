@@ -108,11 +108,12 @@ namespace Host
 				if (!before.TryGetValue(t.Key, out old) || old != t.Value) Say(Name(t.Key) + ": " + t.Value);
 		}
 
-		// X is an object's name, or the visible label (text or picture) of a button.
+		// X is an object's name (or parent/name), or the visible label (text or picture) of a button.
 		internal GameObject Target(string x)
 		{
 			List<GameObject> live = Engine.Live().Where(g => g.activeInHierarchy).ToList();
-			GameObject named = live.FirstOrDefault(g => g.name == x && Clickable(g)) ?? live.FirstOrDefault(g => g.name == x);
+			GameObject named = live.FirstOrDefault(g => g.name == x && Clickable(g)) ?? live.FirstOrDefault(g => g.name == x)
+				?? live.FirstOrDefault(g => g.transform.parent != null && g.transform.parent.name + "/" + g.name == x);
 			if (named != null) return named;
 			foreach (Selectable s in UnityEngine.Object.FindObjectsOfType<Selectable>())
 			{
@@ -124,7 +125,7 @@ namespace Host
 			return null;
 		}
 
-		static string Label(Button b)
+		static string Label(Selectable b)
 		{
 			Text t = b.GetComponentInChildren<Text>();
 			Image i = b.GetComponentsInChildren<Image>().LastOrDefault(m => m.sprite != null);
@@ -140,7 +141,9 @@ namespace Host
 			Input.mousePosition = Camera.main != null ? g.transform.position : Vector3.zero;
 			Input.Button((int)button, true);
 			PointerEventData data = new PointerEventData(EventSystem.current) { button = button, pointerPress = g };
-			if (ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerClickHandler) == null && button == PointerEventData.InputButton.Left)
+			// NGUI sent OnClick to a collider (not a uGUI button) whatever uGUI handlers did; others get it where no handler took it.
+			bool took = ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerClickHandler) != null;
+			if (button == PointerEventData.InputButton.Left && (!took || (g.GetComponent<Collider>() != null && g.GetComponent<Button>() == null)))
 			{
 				g.SendMessage("OnClick");
 				if (g.GetComponent<Collider>() != null) { g.SendMessage("OnMouseDown"); g.SendMessage("OnMouseUp"); g.SendMessage("OnMouseUpAsButton"); }
@@ -156,6 +159,7 @@ namespace Host
 			else ExecuteEvents.ExecuteHierarchy(g, data, ExecuteEvents.pointerExitHandler);
 			g.SendMessage("OnHover", enter);
 			if (g.GetComponent<Collider>() != null) g.SendMessage(enter ? "OnMouseEnter" : "OnMouseExit");
+			Say("highlighted: " + string.Join(", ", Selectable.allSelectables.Where(s => s.highlighted).Select(Label)));
 		}
 
 		void Type(string arg)

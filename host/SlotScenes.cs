@@ -47,7 +47,7 @@ namespace Host
 			// The portal panel: slots named by reel position; the two portals are dragged between them.
 			Inventory inventory = Obj("PortalPanel", canvas, typeof(RectTransform), typeof(Inventory)).GetComponent<Inventory>();
 			Transform places = Obj("PortalPlaces", inventory.transform, typeof(RectTransform)).transform;
-			Serialized(inventory, "slots", places);
+			Set(inventory, "slots", places);
 			for (int i = 0; i < 15; i++) Obj(i.ToString(), places, typeof(RectTransform), typeof(Image), typeof(InventorySlot));
 			foreach (int i in new[] { 0, 1 })
 				Obj("Portal" + (i + 1), places.Find(l.portalIndices[i].ToString()), typeof(RectTransform), typeof(Image), typeof(CanvasGroup), typeof(LayoutElement),

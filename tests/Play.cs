@@ -18,9 +18,9 @@ namespace Tests
 		public readonly Game Game;
 		readonly StringWriter log = new StringWriter();
 
-		public Play(bool http = true, int version = 370, double speed = 25)
+		public Play(bool http = true, int version = 370, double speed = 25, int seed = 1)
 		{
-			Server = new Server { Port = FreePort(), HttpPort = FreePort(), HttpAtStart = http, Version = version, Output = TextWriter.Null };
+			Server = new Server { Port = FreePort(), HttpPort = FreePort(), HttpAtStart = http, Version = version, Seed = seed, Output = TextWriter.Null };
 			Server.Start();
 			Game = new Game(log) { ServerPort = Server.Port, HttpPort = Server.HttpPort, Speed = speed };
 			Game.Start();
@@ -44,11 +44,14 @@ namespace Tests
 		}
 
 		// Runs frames until the host prints the text (or ten seconds of the clock pass); returns what it printed.
-		public string WaitFor(string text)
+		public string WaitFor(string text) { return WaitUntil(o => o.Contains(text)); }
+
+		// Runs frames until done(what was printed) holds (or ten seconds of the clock pass); returns what it printed.
+		public string WaitUntil(Func<string, bool> done)
 		{
 			string o = "";
 			Stopwatch clock = Stopwatch.StartNew();
-			while (!o.Contains(text) && clock.Elapsed.TotalSeconds < 10) o += Do("wait 0.1");
+			while (!done(o) && clock.Elapsed.TotalSeconds < 10) o += Do("wait 0.1");
 			return o;
 		}
 
