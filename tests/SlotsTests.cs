@@ -18,6 +18,16 @@ namespace Tests
 			return p;
 		}
 
+		// Enters, bets and plays one round with the Spin button.
+		static Play Spun(string tile, int bet)
+		{
+			string o;
+			Play p = Enter(tile, out o);
+			p.Do("type ChipAmount " + bet, "click Add", "click Spin");
+			p.WaitFor("real chips is");
+			return p;
+		}
+
 		static ISFSObject Last(Play p) { return ((SlotsRoom)p.Server.GetRoom(p.Game.SceneName)).Last; }
 
 		// Spins (Enter) until the server's result passes the test; returns what the host printed for that round.
@@ -203,11 +213,8 @@ namespace Tests
 		[Fact]
 		public void MahabharatShowsASymbolsPayoutWhenClicked()
 		{
-			string o;
-			using (Play p = Enter("MAHABHARAT SLOT", out o))
+			using (Play p = Spun("MAHABHARAT SLOT", 25))
 			{
-				p.Do("type ChipAmount 25", "click Add", "click Spin");
-				p.WaitFor("real chips is");
 				int id = Array.IndexOf(new[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "S", "K", "Y", "B" }, Last(p).GetUtfStringArray("islotslist")[6]);
 				Assert.Contains("Payout7: 3x " + (14 - id) + "  4x " + (14 - id) * 4, p.Do("click P7"));
 				Assert.DoesNotContain("Payout7", p.Do("click P7", "show"));
@@ -217,13 +224,10 @@ namespace Tests
 		[Fact]
 		public void MahabharatCollectOnTheGambleScreenSendsItsStateAndPlacesNoSpin()
 		{
-			string o;
-			using (Play p = Enter("MAHABHARAT SLOT", out o))
+			using (Play p = Spun("MAHABHARAT SLOT", 25))
 			{
-				p.Do("type ChipAmount 25", "click Add", "click Spin");
-				p.WaitFor("real chips is");
 				double balance = Balance(p);
-				o = p.Do("wait 6", "click Double", "click Collect", "wait 3");
+				string o = p.Do("wait 6", "click Double", "click Collect", "wait 3");
 				Assert.Contains("sending spin state 1", o);
 				Assert.DoesNotContain("calling show lines", o);
 				Assert.Equal(balance, Balance(p));
