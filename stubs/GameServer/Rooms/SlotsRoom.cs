@@ -1,5 +1,4 @@
 // Plain stand-in for the SmartFoxServer 2X game server: the nine-line slot rooms and the 25-line Mahabharat slot (magic portals, wild replacement).
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Sfs2X.Entities.Data;
