@@ -105,13 +105,13 @@ namespace Host
 			GameObject r = Obj(pos, parent, typeof(BoxCollider));
 			Component b = r.AddComponent(bets);
 			Set(b, "betType", type); Set(b, "minBetLimit", 2); Set(b, "maxBetLimit", type == 1 ? 1000 : 5000);
-			if (b is IPointerClickHandler) return;
+			if (b is IPointerClickHandler) return; // the script takes its own right click
 			ClickEventHandler rc = r.AddComponent<ClickEventHandler>();
 			rc.rightClick = new UnityEvent();
 			rc.rightClick.Bind(Call(b, "RCRemoveBet"));
 		}
 
-		// A whole roulette scene: the GameLogic (tag GameController) with its close camera, the wheel and ball, the
+		// A whole roulette scene: the GameLogic (tag GameController) with its close camera and ShowResults, the wheel and ball, the
 		// table, the result strip, and the panel of labels, chips, buttons and windows each logic binds.
 		public static Component Roulette(Kit k, params object[] others)
 		{

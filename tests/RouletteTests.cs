@@ -14,6 +14,12 @@ namespace Tests
 		protected virtual int Seed { get { return 1; } }
 		protected virtual string Winner { get { return "9"; } }
 		protected virtual string Shown { get { return "9"; } }
+		// Another straight region; what the game says to a chip over a straight bet's limit; a payout label of the rules.
+		protected virtual string Other { get { return "17"; } }
+		protected virtual string OverLimit { get { return "Will Reach Max Bet Limit With This Chip"; } }
+		protected virtual string Payout { get { return "payoutfordozen: 30"; } }
+		// A game whose rules window leaves the payout labels blank (its ShowRules never fills them).
+		protected virtual string NoPayouts { get { return null; } }
 
 		(string Tile, string Scene, int Close, string Category) Untimed { get { return Games[0]; } }
 		(string Tile, string Scene, int Close, string Category)[] Timed { get { return Games.Skip(1).ToArray(); } }
@@ -66,15 +72,15 @@ namespace Tests
 			foreach (var g in Games)
 				using (Play p = Enter(g))
 				{
-					Assert.Contains("Please select a Chip before placing bets!", p.Do("click 17"));
-					string o = p.Do("click Chip10", "click 17", "click 17");
+					Assert.Contains("Please select a Chip before placing bets!", p.Do("click " + Other));
+					string o = p.Do("click Chip10", "click " + Other, "click " + Other);
 					Assert.Contains("ChipObj(Clone): 20", o);
 					Assert.Contains("totalBetLabel: 20", o);
 					Assert.Contains("balanceLabel: 9980.00", o);
 					o = p.Do("click Chip50", "click Dozens/1");
 					Assert.Contains("totalBetLabel: 70", o);
 					Assert.Contains("balanceLabel: 9930.00", o);
-					Assert.Contains("Will Reach Max Bet Limit With This Chip", p.Do("click Chip3k", "click 17"));
+					Assert.Contains(OverLimit, p.Do("click Chip3k", "click " + Other));
 					Assert.Equal(10000, Balance(p));
 				}
 		}
@@ -85,8 +91,8 @@ namespace Tests
 			foreach (var g in Games)
 				using (Play p = Enter(g))
 				{
-					p.Do("click Chip10", "click 17", "click Dozens/1");
-					string o = p.Do("rclick 17");
+					p.Do("click Chip10", "click " + Other, "click Dozens/1");
+					string o = p.Do("rclick " + Other);
 					Assert.Contains("totalBetLabel: 10", o);
 					Assert.Contains("balanceLabel: 9990.00", o);
 					o = p.Do("key D");
@@ -105,12 +111,12 @@ namespace Tests
 		{
 			using (Play p = Enter(Untimed))
 			{
-				string o = p.Do("click Chip10", "click " + Winner, "click 17", "key Return") + p.WaitFor("rebetButton: Rebet");
+				string o = p.Do("click Chip10", "click " + Winner, "click " + Other, "key Return") + p.WaitFor("rebetButton: Rebet");
 				Assert.Matches("resultsLabel: +" + Shown + "\n", o);
 				Assert.Contains("winLabel: 360", o);
 				Assert.Contains("balanceLabel: 10340.00", o);
 				Assert.Equal(10340, Balance(p));
-				Assert.Contains("Please Click on Rebet button", p.Do("click 17"));
+				Assert.Contains("Please Click on Rebet button", p.Do("click " + Other));
 				o = p.Do("click ButtonHistory");
 				Assert.Contains("m_lBallPosLabel: \n" + Shown, o);
 				Assert.Contains("m_lWonLabel: \n360", o);
@@ -131,7 +137,7 @@ namespace Tests
 					Assert.Equal(10000, Balance(p));
 					Image ring = GameObject.Find("pink_circle").GetComponent<Image>();
 					p.WaitUntil(_ => ring.color == Color.red);
-					Assert.Contains("No More Play Please", p.Do("click 17"));
+					Assert.Contains("No More Play Please", p.Do("click " + Other));
 					o = p.WaitFor("winLabel: ");
 					Assert.Matches("resultsLabel: +" + Shown + "\n", o);
 					Assert.Contains("winLabel: 360", o);
@@ -150,8 +156,9 @@ namespace Tests
 					Assert.Contains("CloseHistory: Close history", p.Do("click History"));
 					Assert.DoesNotContain("CloseHistory", p.Do("click Close history", "show"));
 					string o = p.Do("click Rules");
-					Assert.Contains("payoutforstraight: 360", o);
-					Assert.Contains("payoutfordozen: 30", o);
+					Assert.Contains("CloseRules: Close rules", o);
+					if (g.Scene != NoPayouts) Assert.Contains("payoutforstraight: 360", o);
+					if (g.Scene != NoPayouts) Assert.Contains(Payout, o);
 					Assert.DoesNotContain("CloseRules", p.Do("click Close rules", "show"));
 				}
 		}
@@ -181,7 +188,7 @@ namespace Tests
 			foreach (var g in Games)
 				using (Play p = Enter(g))
 				{
-					p.Do("click Chip10", "click 17");
+					p.Do("click Chip10", "click " + Other);
 					p.Server.SetBalance("alice", 9500);
 					string o = p.Do("click Lobby") + p.WaitFor("RealChips: 9500");
 					Assert.Equal("MainMenu", p.Game.SceneName);
@@ -215,5 +222,35 @@ namespace Tests
 		protected override int Seed { get { return 12; } }
 		protected override string Winner { get { return "37"; } }
 		protected override string Shown { get { return "00"; } }
+	}
+
+	// 00 is the region and number 19, shown as "00"; seed 12 draws it first.
+	public class SpecialRoulette18Tests : RouletteTests
+	{
+		protected override (string Tile, string Scene, int Close, string Category)[] Games
+		{
+			get
+			{
+				return new[] { ("SPECIAL LUCKY 18", "SpecialAmRoulette18", 0, "WheelGames"), ("SPECIAL LUCKY 18 TIMER", "SpecialAmRoulette18Timer", 50, "TimerGames"), ("SPECIAL LUCKY 18 MINI TIMER", "SpecialAmRoulette18MiniTimer", 30, "TimerGames") };
+			}
+		}
+		protected override int Seed { get { return 12; } }
+		protected override string Winner { get { return "19"; } }
+		protected override string Shown { get { return "00"; } }
+		protected override string NoPayouts { get { return "SpecialAmRoulette18Timer"; } }
+	}
+
+	// The wheel is 0..12; seed 1 draws 3 first. A 3000 chip trips the straight cap (3000) before the region's limit.
+	public class SpecialRoulette12Tests : RouletteTests
+	{
+		protected override (string Tile, string Scene, int Close, string Category)[] Games
+		{
+			get { return new[] { ("LUCKY 12", "SpecialRoulette12", 0, "WheelGames"), ("LUCKY 12 TIMER", "SpecialRoulette12Timer", 24, "TimerGames") }; }
+		}
+		protected override string Winner { get { return "3"; } }
+		protected override string Shown { get { return "3"; } }
+		protected override string Other { get { return "7"; } }
+		protected override string OverLimit { get { return "Max straight bet is 3000"; } }
+		protected override string Payout { get { return "payoutforsix: 30"; } }
 	}
 }

@@ -165,6 +165,7 @@ public class MSlotGameLogic : MSlotGameManager {
         minTotalBetLimit = 5;
         balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance);
         Circle = GameObject.Find("Circle");
+        m_gLineLabel = GameObject.FindGameObjectsWithTag("LineLabel");
         OnPostInit();
 	}
 
@@ -354,6 +355,7 @@ public class MSlotGameLogic : MSlotGameManager {
     {
         SFSObject BetObj = new SFSObject();
         SFSObject gameParameters = new SFSObject();
+        BetObj.PutInt("state",getState());
         BetObj.PutInt("nlines",25);
         BetObj.PutDouble("totalbet", totalBetAmt);
         BetObj.PutInt("p1i", portalIndices[0]);
