@@ -46,15 +46,21 @@ namespace Host
 			test.AddComponent<TestCode>().animControllerArray = new[] { "Spin", "Glow" }.Select(n => new RuntimeAnimatorController { name = n }).ToArray();
 		}
 
-		// The American roulette's pan of the UI camera (PinchZoomNew, run by a drag on the table) and the red bet's hover event.
+		// The American roulette's pan and the red bet's hover event.
 		static void SpAmHelpers()
+		{
+			PinchZoom();
+			GameObject.Find("BetRegion").transform.Find("Others/1").gameObject.AddComponent<OnHoverEvent>().numTypes = OnHoverEvent.NumType.RED;
+		}
+
+		// The pan of the UI camera in the scenes PinchZoomNew names, run by a drag on the table.
+		static void PinchZoom()
 		{
 			PinchZoomNew zoom = Obj("PinchZoom", null, typeof(PinchZoomNew)).GetComponent<PinchZoomNew>();
 			zoom.m_gUICam = GameObject.Find("m_CUICamera");
 			zoom.m_gWheelCam = GameObject.Find("CloseCam");
 			zoom.m_gPanel = GameObject.Find("BetRegion");
 			On(zoom.m_gPanel, EventTriggerType.Drag, zoom.CameraPostion);
-			zoom.m_gPanel.transform.Find("Others/1").gameObject.AddComponent<OnHoverEvent>().numTypes = OnHoverEvent.NumType.RED;
 		}
 
 		// The main camera as the zoom scripts expect it: orthographic, size 1 at rest.

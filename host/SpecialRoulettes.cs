@@ -30,6 +30,7 @@ namespace Host
 				wheel.GetChild(i).localPosition += new Vector3(0f, 0.2f, 0f);
 				wheel.GetChild(i).GetComponent<BoxCollider>().center -= new Vector3(0f, 0.2f, 0f);
 			}
+			PinchZoom();
 		}
 
 		[Scene("SpecialAmRoulette18")]

@@ -82,16 +82,19 @@ namespace Tests
 			}
 		}
 
-		[Fact]
-		public void DraggingTheAmericanTablePansTheUICamera()
+		// The Roulette 18 scenes keep the camera's height between 2 and 2.75 below.
+		[Theory]
+		[InlineData("SPECIAL LUCKY 36", -0.1f)]
+		[InlineData("SPECIAL LUCKY 18", -2f)]
+		public void DraggingTheTablePansTheUICameraWithinTheScenesBounds(string tile, float y)
 		{
 			using (Play p = new Play())
 			{
-				p.Enter("WheelGames", "SPECIAL LUCKY 36");
+				p.Enter("WheelGames", tile);
 				p.Do("touch 100 100 to 130 110 on BetRegion");
 				Vector3 at = GameObject.Find("m_CUICamera").transform.position;
 				Assert.Equal(-0.3f, at.x, 3);
-				Assert.Equal(-0.1f, at.y, 3);
+				Assert.Equal(y, at.y, 3);
 			}
 		}
 
