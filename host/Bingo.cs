@@ -11,8 +11,7 @@ namespace Host
 		[Scene("Bingo")]
 		static void Bingo()
 		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			Transform canvas = Canvas();
 			BingoGameLogic logic = Obj("BingoGameLogic", null, typeof(BingoGameLogic), typeof(AudioSource)).Tagged("GameController").GetComponent<BingoGameLogic>();
 			logic.bingBell = new AudioClip { name = "bingBell" };
 			logic.clipSound = new AudioClip { name = "clipSound" };

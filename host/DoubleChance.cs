@@ -13,8 +13,7 @@ namespace Host
 		[Scene("DoubleChanceTimer", true)]
 		static void DoubleChance(bool timer)
 		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			Transform canvas = Canvas();
 			GameObject logicObj = Obj("GameLogic", null, timer ? typeof(DCTimerGameLogic) : typeof(DCGameLogic), typeof(AudioSource)).Tagged("GameController");
 			DCGameManager logic = logicObj.GetComponent<DCGameManager>();
 			Func<string, UnityAction> bind = m => Wheels.Call(logic, m);

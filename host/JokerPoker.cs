@@ -11,8 +11,7 @@ namespace Host
 		[Scene("JokerPoker")]
 		static void JokerPoker()
 		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			Transform canvas = Canvas();
 			JokerPokerLogic logic = Obj("JokerPokerLogic", null, typeof(JokerPokerLogic), typeof(JokerResult), typeof(SpriteAtlas), typeof(AudioSource)).Tagged("GameController").GetComponent<JokerPokerLogic>();
 			Set(logic.GetComponent<SpriteAtlas>(), "sprites", new[] { "Label_Enabled", "Label_Disabled", "BtnBlue", "BtnRed", "BtnRefresh", "BtnRefresh_Hover" }.Select(Art).ToArray());
 			logic.cardflip = new AudioClip { name = "cardflip" };

@@ -43,10 +43,16 @@ namespace Host
 			else nm.GetComponent<NetworkManager>().JoinGameRoom(room);
 		}
 
-		static void Login()
+		// Every scene's camera and UI canvas.
+		internal static Transform Canvas()
 		{
 			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			return Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+		}
+
+		static void Login()
+		{
+			Transform canvas = Canvas();
 			NetworkManager nm = Obj("NetworkManager", null, typeof(NetworkManager)).Tagged("NetworkManager").GetComponent<NetworkManager>();
 			string web = "http://127.0.0.1:" + game.HttpPort + "/";
 			nm.serverPort = game.ServerPort;
@@ -70,8 +76,7 @@ namespace Host
 
 		static void MainMenu()
 		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			Transform canvas = Canvas();
 			GameObject lobbyObj = Obj("Lobby", canvas, typeof(RectTransform), typeof(LobbyScript), typeof(Lobby));
 			LobbyScript lobby = lobbyObj.GetComponent<LobbyScript>();
 			Lobby simple = lobbyObj.GetComponent<Lobby>();

@@ -61,8 +61,7 @@ namespace Host
 		static Transform SlotTable(Type logicType, Type resultsType, Type reelsType, Type historyType, Type helpType, string[] symbols, int lineCount,
 			out dynamic logic, out dynamic reels)
 		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			Transform canvas = Canvas();
 			GameObject g = Obj("SlotGameLogic", canvas, typeof(RectTransform), logicType, resultsType).Tagged("GameController");
 			dynamic l = logic = g.GetComponent(logicType);
 			dynamic results = g.GetComponent(resultsType);

@@ -12,12 +12,6 @@ namespace Host
 {
 	public static partial class Scenes
 	{
-		static Transform Canvas()
-		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			return Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
-		}
-
 		// The chip buttons, named "Chip" + value, bound to the logic's AddChip methods.
 		static Button[] Chips(Transform canvas, int[] values, params UnityAction[] adds)
 		{

@@ -115,8 +115,7 @@ namespace Host
 		// table, the result strip, and the panel of labels, chips, buttons and windows each logic binds.
 		public static Component Roulette(Kit k, params object[] others)
 		{
-			Obj("Main Camera", null, typeof(Camera)).Tagged("MainCamera");
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
+			Transform canvas = Scenes.Canvas();
 			GameObject gl = Obj("GameLogic", null, typeof(AudioSource)).Tagged("GameController");
 			Component logic = gl.AddComponent(k.Logic);
 			Transform numbers = Table(canvas, k, others), ball, pockets;
