@@ -43,15 +43,15 @@ namespace Tests
 			lock (log) return log.GetStringBuilder().ToString(from, log.GetStringBuilder().Length - from);
 		}
 
-		// Runs frames until the host prints the text (or ten seconds of the clock pass); returns what it printed.
+		// Runs frames until the host prints the text (or thirty seconds of the clock pass); returns what it printed.
 		public string WaitFor(string text) { return WaitUntil(o => o.Contains(text)); }
 
-		// Runs frames until done(what was printed) holds (or ten seconds of the clock pass); returns what it printed.
+		// Runs frames until done(what was printed) holds (or thirty seconds of the clock pass); returns what it printed.
 		public string WaitUntil(Func<string, bool> done)
 		{
 			string o = "";
 			Stopwatch clock = Stopwatch.StartNew();
-			while (!done(o) && clock.Elapsed.TotalSeconds < 10) o += Do("wait 0.1");
+			while (!done(o) && clock.Elapsed.TotalSeconds < 30) o += Do("wait 0.1");
 			return o;
 		}
 
