@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player loop: messages, lifecycle, coroutines, Invoke, Destroy, Instantiate, Find and scenes.
+// Stand-in for the Unity engine's player loop: messages, lifecycle, coroutines, Destroy, Instantiate, Find and scenes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,30 +19,26 @@ namespace UnityEngine
 		internal static TextWriter Out = Console.Out;
 		internal static bool building;
 		internal static string sceneName = "";
-		internal static int sceneIndex = -1;
 		static string pendingScene;
 		static readonly List<Coroutine> routines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
-		static readonly List<Invocation> invocations = new List<Invocation>();
 		static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
-		internal static float time, deltaTime = 0.02f, fixedDeltaTime = 0.02f, timeScale = 1f;
+		internal static float time, deltaTime = 0.02f, fixedDeltaTime = 0.02f;
 		internal static int frameCount;
 		internal static bool quitRequested;
 		internal static Action<string> openUrl = url => Debug.Log("Application.OpenURL: " + url);
 
-		class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
-
 		internal static void Reset()
 		{
 			foreach (GameObject g in objects.ToList()) DestroyNow(g);
-			objects.Clear(); routines.Clear(); doomed.Clear(); invocations.Clear(); scenes.Clear();
-			pendingScene = null; sceneName = ""; sceneIndex = -1; time = 0f; frameCount = 0; timeScale = 1f; quitRequested = false;
+			objects.Clear(); routines.Clear(); doomed.Clear(); scenes.Clear();
+			pendingScene = null; sceneName = ""; time = 0f; frameCount = 0; quitRequested = false;
 			Input.Clear();
 		}
 
 		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed).ToList(); }
 
-		internal static void Register(GameObject g) { objects.Add(g); g.scene = sceneIndex; }
+		internal static void Register(GameObject g) { objects.Add(g); }
 
 		internal static void MakePrefab(GameObject root)
 		{
@@ -120,11 +116,11 @@ namespace UnityEngine
 				if (!b.destroyed && b.isActiveAndEnabled && b.started) Call(b, name, null);
 		}
 
-		// One frame: Start, FixedUpdate and physics, Update, Invoke and coroutines, LateUpdate, then the end of the frame.
+		// One frame: Start, FixedUpdate and physics, Update, coroutines, LateUpdate, then the end of the frame.
 		internal static void Step()
 		{
 			frameCount++;
-			deltaTime = fixedDeltaTime * timeScale;
+			deltaTime = fixedDeltaTime;
 			time += deltaTime;
 			foreach (MonoBehaviour b in Running())
 				if (!b.started && !b.destroyed && b.isActiveAndEnabled) { b.started = true; Call(b, "Start", null); }
@@ -132,12 +128,6 @@ namespace UnityEngine
 			Resume(true);
 			Physics.Step();
 			Broadcast("Update");
-			foreach (Invocation i in invocations.ToList())
-			{
-				if (i.at > time) continue;
-				if (i.repeat < 0f) invocations.Remove(i); else i.at += Math.Max(i.repeat, 0.0001f);
-				if (i.owner) Call(i.owner, i.method, null);
-			}
 			Resume(false);
 			Broadcast("LateUpdate");
 			EndOfFrame();
@@ -160,7 +150,7 @@ namespace UnityEngine
 		internal static void Build(string name)
 		{
 			int index = scenes.FindIndex(s => s.Key == name);
-			sceneName = name; sceneIndex = index;
+			sceneName = name;
 			building = true;
 			try { scenes[index].Value(); }
 			finally { building = false; }
@@ -254,13 +244,6 @@ namespace UnityEngine
 				if (!c.done && c.lastFrame != frameCount && c.Ready(fixedStep)) c.Advance();
 		}
 
-		internal static void Invoke(MonoBehaviour owner, string method, float t, float repeat)
-		{
-			invocations.Add(new Invocation { owner = owner, method = method, at = time + t, repeat = repeat });
-		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method) { invocations.RemoveAll(i => i.owner == owner && (method == null || i.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour owner, string method) { return invocations.Any(i => i.owner == owner && i.method == method); }
-
 		// Instantiate copies a hierarchy with its serialized fields, and points references inside the copy at the copy.
 		internal static Object Instantiate(Object original, Transform parent, Vector3? position, Quaternion? rotation)
 		{
@@ -342,7 +325,6 @@ namespace UnityEngine
 	public class YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public sealed class WaitForFixedUpdate : YieldInstruction { }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{

@@ -7,8 +7,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-	public enum ForceMode2D { Force, Impulse }
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112, FreezeAll = 126 }
 
 	public class Collider : Component
 	{
@@ -45,9 +43,6 @@ namespace UnityEngine
 		internal override Vector3 LocalCenter() { return center; }
 	}
 
-	public class MeshCollider : Collider { public bool convex; }
-	public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2f; }
-
 	public class Collider2D : Collider
 	{
 		public Vector2 offset = Vector2.zero;
@@ -59,16 +54,12 @@ namespace UnityEngine
 		public Vector2 size = Vector2.one;
 		internal override Vector3 Extents() { return Abs(Vector3.Scale(transform.lossyScale, new Vector3(size.x, size.y, 1f))) * 0.5f; }
 	}
-	public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
 		public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
-		public bool isKinematic, useGravity = true, freezeRotation, detectCollisions = true;
-		public RigidbodyConstraints constraints;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public bool isKinematic, useGravity = true, freezeRotation;
 
 		static Vector3 Change(Vector3 v, float mass, ForceMode mode)
 		{
@@ -80,52 +71,31 @@ namespace UnityEngine
 				default: return v;
 			}
 		}
-		public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
-		public void AddForce(Vector3 f, ForceMode mode) { velocity += Change(f, mass, mode); }
-		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(Vector3 f) { AddForce(transform.rotation * f); }
-		public void AddRelativeForce(Vector3 f, ForceMode mode) { AddForce(transform.rotation * f, mode); }
-		public void AddTorque(Vector3 t) { AddTorque(t, ForceMode.Force); }
 		public void AddTorque(Vector3 t, ForceMode mode)
 		{
 			angularVelocity += Change(t, mass, mode);
 			if (angularVelocity.magnitude > maxAngularVelocity) angularVelocity = angularVelocity.normalized * maxAngularVelocity;
 		}
-		public void AddRelativeTorque(Vector3 t) { AddTorque(transform.rotation * t); }
 		public void AddRelativeTorque(Vector3 t, ForceMode mode) { AddTorque(transform.rotation * t, mode); }
-		public void MovePosition(Vector3 p) { transform.position = p; }
-		public void MoveRotation(Quaternion r) { transform.rotation = r; }
-		public void Sleep() { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp() { }
 	}
 
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float angularVelocity, gravityScale = 1f, mass = 1f;
+		public float gravityScale = 1f;
 		public bool isKinematic, simulated = true;
-		public void AddForce(Vector2 f) { velocity += f / mass * Time.fixedDeltaTime; }
-		public void AddForce(Vector2 f, ForceMode2D mode) { velocity += mode == ForceMode2D.Impulse ? f / mass : f / mass * Time.fixedDeltaTime; }
 	}
 
 	public class Collision
 	{
 		internal Collider other;
-		internal Vector3 relative;
-		public Collider collider { get { return other; } }
 		public GameObject gameObject { get { return other.gameObject; } }
-		public Transform transform { get { return other.transform; } }
-		public Rigidbody rigidbody { get { return other.attachedRigidbody; } }
-		public Vector3 relativeVelocity { get { return relative; } }
 	}
 
 	public class Collision2D
 	{
 		internal Collider2D other;
-		public Collider2D collider { get { return other; } }
 		public GameObject gameObject { get { return other.gameObject; } }
-		public Transform transform { get { return other.transform; } }
-		public Rigidbody2D rigidbody { get { return other.GetComponentInParent<Rigidbody2D>(); } }
 	}
 
 	public static class Physics

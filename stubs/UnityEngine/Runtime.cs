@@ -8,15 +8,10 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		public static float time { get { return Engine.time; } }
 		public static float deltaTime { get { return Engine.deltaTime; } }
 		public static float smoothDeltaTime { get { return Engine.deltaTime; } }
-		public static float unscaledDeltaTime { get { return Engine.fixedDeltaTime; } }
-		public static float fixedDeltaTime { get { return Engine.fixedDeltaTime; } set { } }
-		public static float timeScale { get { return Engine.timeScale; } set { Engine.timeScale = value; } }
-		public static int frameCount { get { return Engine.frameCount; } }
-		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
+		public static float fixedDeltaTime { get { return Engine.fixedDeltaTime; } }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -26,7 +21,6 @@ namespace UnityEngine
 		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
 	public enum KeyCode
@@ -43,7 +37,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-		static readonly bool[] buttons = new bool[3], buttonsDown = new bool[3], buttonsUp = new bool[3];
+		static readonly bool[] buttonsDown = new bool[3];
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		internal static List<Touch> touchList = new List<Touch>();
 		public static Vector3 mousePosition { get; internal set; }
@@ -51,16 +45,15 @@ namespace UnityEngine
 		internal static void Clear()
 		{
 			held.Clear(); down.Clear(); up.Clear(); axes.Clear(); touchList.Clear();
-			for (int i = 0; i < 3; i++) buttons[i] = buttonsDown[i] = buttonsUp[i] = false;
+			for (int i = 0; i < 3; i++) buttonsDown[i] = false;
 		}
 		internal static void Press(KeyCode k) { held.Add(k); down.Add(k); }
 		internal static void Release(KeyCode k) { held.Remove(k); up.Add(k); }
-		internal static void Button(int b, bool pressed) { buttons[b] = pressed; if (pressed) buttonsDown[b] = true; else buttonsUp[b] = true; }
-		internal static void Axis(string name, float value) { axes[name] = value; }
+		internal static void Button(int b, bool pressed) { if (pressed) buttonsDown[b] = true; }
 		internal static void EndFrame()
 		{
 			down.Clear(); up.Clear();
-			for (int i = 0; i < 3; i++) buttonsDown[i] = buttonsUp[i] = false;
+			for (int i = 0; i < 3; i++) buttonsDown[i] = false;
 			touchList = touchList.Where(t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
 				.Select(t => { t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; return t; }).ToList();
 		}
@@ -68,49 +61,37 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode k) { return held.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
 		public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
-		public static bool GetMouseButton(int b) { return buttons[b]; }
 		public static bool GetMouseButtonDown(int b) { return buttonsDown[b]; }
-		public static bool GetMouseButtonUp(int b) { return buttonsUp[b]; }
 		public static float GetAxis(string name) { float v; return axes.TryGetValue(name, out v) ? v : 0f; }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int i) { return touchList[i]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
 	}
 
 	public static class Application
 	{
 		[Obsolete] public static string loadedLevelName { get { return Engine.sceneName; } }
-		[Obsolete] public static int loadedLevel { get { return Engine.sceneIndex; } }
 		[Obsolete] public static void LoadLevel(string name) { Engine.LoadScene(name); }
 		[Obsolete] public static void LoadLevel(int index) { Engine.LoadScene(index); }
 		public static bool isEditor { get { return false; } }
 		public static bool isWebPlayer { get { return false; } }
-		public static bool isPlaying { get { return true; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static int targetFrameRate { get; set; }
-		public static bool runInBackground { get; set; }
 		public static void Quit() { Engine.quitRequested = true; Debug.Log("Application.Quit"); }
 		public static void OpenURL(string url) { Engine.openUrl(url); }
 	}
-
-	public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17 }
 
 	public static class Security
 	{
 		public static bool PrefetchSocketPolicy(string ip, int port, int timeout) { return true; }
 	}
 
-	public struct Resolution { public int width, height, refreshRate; }
+	public struct Resolution { public int width, height; }
 
 	public static class Screen
 	{
-		static Resolution current = new Resolution { width = 1280, height = 720, refreshRate = 60 };
+		static Resolution current = new Resolution { width = 1280, height = 720 };
 		public static int width { get { return current.width; } }
 		public static int height { get { return current.height; } }
-		public static Resolution currentResolution { get { return current; } internal set { current = value; } }
-		public static bool fullScreen { get; set; }
-		public static void SetResolution(int w, int h, bool full) { current.width = w; current.height = h; fullScreen = full; }
+		public static Resolution currentResolution { get { return current; } }
+		public static void SetResolution(int w, int h, bool full) { current.width = w; current.height = h; }
 	}
 
 	// Art and audio are blank: Resources answers with blank assets named after a list file per Resources folder.
@@ -132,14 +113,12 @@ namespace UnityEngine
 			return o;
 		}
 
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static Object Load(string path, Type t)
 		{
 			string dir = Path.GetDirectoryName(path), name = Path.GetFileName(path);
 			return Names(dir).Contains(name) ? Make(t, name) : null;
 		}
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
-		public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
 		public static Object[] LoadAll(string path, Type t) { return Names(path).Select(n => Make(t, n)).ToArray(); }
 		public static T[] LoadAll<T>(string path) where T : Object { return Names(path).Select(n => (T)Make(typeof(T), n)).ToArray(); }
 	}
@@ -147,32 +126,20 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random random = new System.Random();
-		public static void InitState(int seed) { random = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-		public static float value { get { return (float)random.NextDouble(); } }
 	}
 
 	public static class Debug
 	{
 		static void Write(string line) { lock (Engine.Out) Engine.Out.WriteLine(line); }
 		public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogFormat(string format, params object[] args) { Write(string.Format(format, args)); }
 		public static void LogWarning(object message) { Write("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Write("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
 		public static void LogException(Exception e)
 		{
 			string at = (e.StackTrace ?? "").Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Length > 0) ?? "";
 			Write(e.GetType().Name + ": " + e.Message + (at.Length > 0 ? " (" + at + ")" : ""));
 		}
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
 	}
 
 	public static class GUI
@@ -183,18 +150,8 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		internal int index; internal string sceneName;
-		public string name { get { return sceneName; } }
-		public int buildIndex { get { return index; } }
-	}
-
 	public static class SceneManager
 	{
-		public static Scene GetActiveScene() { return new Scene { index = Engine.sceneIndex, sceneName = Engine.sceneName }; }
 		public static void LoadScene(string name) { Engine.LoadScene(name); }
-		public static void LoadScene(int index) { Engine.LoadScene(index); }
-		public static int sceneCountInBuildSettings { get { return Engine.scenes.Count; } }
 	}
 }

@@ -16,8 +16,6 @@ namespace UnityEngine.Events
 		[NonSerialized] internal List<Delegate> bound = new List<Delegate>(), added = new List<Delegate>();
 		internal IEnumerable<Delegate> All() { return bound.Concat(added).ToList(); }
 		internal void Bind(Delegate d) { bound.Add(d); }
-		public void RemoveAllListeners() { added.Clear(); }
-		public int GetPersistentEventCount() { return bound.Count; }
 
 		internal UnityEventBase CloneFor(Dictionary<Object, Object> map)
 		{
@@ -36,15 +34,12 @@ namespace UnityEngine.Events
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { added.Add(call); }
-		public void RemoveListener(UnityAction call) { added.Remove(call); }
 		public void Invoke() { foreach (Delegate d in All()) ((UnityAction)d)(); }
 	}
 
 	[Serializable]
 	public class UnityEvent<T0> : UnityEventBase
 	{
-		public void AddListener(UnityAction<T0> call) { added.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { added.Remove(call); }
 		// A scene may bind a method without the argument (a persistent call).
 		public void Invoke(T0 arg) { foreach (Delegate d in All()) if (d is UnityAction<T0>) ((UnityAction<T0>)d)(arg); else ((UnityAction)d)(); }
 	}
@@ -56,8 +51,6 @@ namespace UnityEngine.EventSystems
 	public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
 	public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
 	public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-	public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-	public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 	public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
 	public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
 	public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
@@ -95,17 +88,14 @@ namespace UnityEngine.EventSystems
 	public class BaseEventData
 	{
 		public BaseEventData(EventSystem eventSystem) { }
-		public bool used { get; private set; }
-		public void Use() { used = true; }
 	}
 
 	public class PointerEventData : BaseEventData
 	{
-		public enum InputButton { Left = 0, Right = 1, Middle = 2 }
+		public enum InputButton { Left = 0, Right = 1 }
 		public InputButton button;
-		public Vector2 position, delta;
+		public Vector2 delta;
 		public GameObject pointerPress, pointerDrag, pointerEnter;
-		public int clickCount = 1;
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 	}
 
@@ -115,8 +105,6 @@ namespace UnityEngine.EventSystems
 		public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get { return (h, d) => h.OnPointerEnter((PointerEventData)d); } }
 		public static EventFunction<IPointerExitHandler> pointerExitHandler { get { return (h, d) => h.OnPointerExit((PointerEventData)d); } }
 		public static EventFunction<IPointerClickHandler> pointerClickHandler { get { return (h, d) => h.OnPointerClick((PointerEventData)d); } }
-		public static EventFunction<IPointerDownHandler> pointerDownHandler { get { return (h, d) => h.OnPointerDown((PointerEventData)d); } }
-		public static EventFunction<IPointerUpHandler> pointerUpHandler { get { return (h, d) => h.OnPointerUp((PointerEventData)d); } }
 		public static EventFunction<IBeginDragHandler> beginDragHandler { get { return (h, d) => h.OnBeginDrag((PointerEventData)d); } }
 		public static EventFunction<IDragHandler> dragHandler { get { return (h, d) => h.OnDrag((PointerEventData)d); } }
 		public static EventFunction<IEndDragHandler> endDragHandler { get { return (h, d) => h.OnEndDrag((PointerEventData)d); } }
@@ -140,13 +128,6 @@ namespace UnityEngine.EventSystems
 				if (Execute(t.gameObject, data, functor)) return t.gameObject;
 			return null;
 		}
-
-		public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
-		{
-			for (Transform t = root == null ? null : root.transform; t != null; t = t.parent)
-				if (t.GetComponents<Component>().OfType<T>().Any()) return t.gameObject;
-			return null;
-		}
 	}
 }
 
@@ -158,53 +139,31 @@ namespace UnityEngine.UI
 	{
 		public Color color = Color.white;
 		public Material material;
-		public bool raycastTarget = true;
-		public RectTransform rectTransform { get { return transform as RectTransform; } }
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
-		public void SetAllDirty() { }
 	}
 
-	public class MaskableGraphic : Graphic { public bool maskable = true; }
-
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public class MaskableGraphic : Graphic { }
 
 	public class Text : MaskableGraphic
 	{
 		[SerializeField] string m_Text = "";
 		public int fontSize = 14;
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public bool resizeTextForBestFit;
 		public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
 		public float preferredHeight { get { return fontSize * 1.2f * (1 + m_Text.Count(c => c == '\n')); } }
-		public float preferredWidth { get { return fontSize * 0.6f * m_Text.Split('\n').Max(l => l.Length); } }
 	}
 
 	public class Image : MaskableGraphic
 	{
-		public enum Type { Simple, Sliced, Tiled, Filled }
-		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-		public Sprite sprite, overrideSprite;
-		public Type type;
-		public FillMethod fillMethod;
+		public Sprite sprite;
 		public float fillAmount = 1f;
-		public bool preserveAspect, fillClockwise = true;
-		public void SetNativeSize() { }
 	}
 
-	public class RawImage : MaskableGraphic
-	{
-		public Texture texture;
-		public Rect uvRect = new Rect(0f, 0f, 1f, 1f);
-	}
+	public class RawImage : MaskableGraphic { }
 
 	[Serializable]
 	public struct ColorBlock
 	{
-		public Color normalColor, highlightedColor, pressedColor, disabledColor;
-		public float colorMultiplier, fadeDuration;
-		public static ColorBlock defaultColorBlock { get { return new ColorBlock { normalColor = Color.white, highlightedColor = new Color(0.96f, 0.96f, 0.96f), pressedColor = new Color(0.78f, 0.78f, 0.78f), disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f), colorMultiplier = 1f, fadeDuration = 0.1f }; } }
+		public Color normalColor, pressedColor;
+		public static ColorBlock defaultColorBlock { get { return new ColorBlock { normalColor = Color.white, pressedColor = new Color(0.78f, 0.78f, 0.78f) }; } }
 	}
 
 	public class Selectable : UIBehaviour, IPointerEnterHandler, IPointerExitHandler
@@ -214,7 +173,6 @@ namespace UnityEngine.UI
 		public bool interactable = true;
 		public ColorBlock colors = ColorBlock.defaultColorBlock;
 		public Graphic targetGraphic;
-		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
 		protected virtual void Awake() { if (!live.Contains(this)) live.Add(this); if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
 		public virtual bool IsInteractable() { return interactable; }
 		public virtual void Select() { EventSystem.current.SetSelectedGameObject(gameObject); }
@@ -246,61 +204,35 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Toggle : Selectable
-	{
-		[Serializable] public class ToggleEvent : UnityEvent<bool> { }
-		public ToggleEvent onValueChanged = new ToggleEvent();
-		[SerializeField] bool m_IsOn;
-		public bool isOn { get { return m_IsOn; } set { if (m_IsOn != value) { m_IsOn = value; onValueChanged.Invoke(value); } } }
-	}
-
 	public class InputField : Selectable, IPointerClickHandler
 	{
 		[Serializable] public class OnChangeEvent : UnityEvent<string> { }
-		[Serializable] public class SubmitEvent : UnityEvent<string> { }
 		public OnChangeEvent onValueChanged = new OnChangeEvent();
-		public SubmitEvent onEndEdit = new SubmitEvent();
 		public Text textComponent;
-		public Graphic placeholder;
-		public int characterLimit;
 		[SerializeField] string m_Text = "";
 		public string text
 		{
 			get { return m_Text; }
 			set { m_Text = value ?? ""; if (textComponent != null) textComponent.text = m_Text; onValueChanged.Invoke(m_Text); }
 		}
-		public bool isFocused { get { return EventSystem.current.currentSelectedGameObject == gameObject; } }
 		public virtual void OnPointerClick(PointerEventData eventData) { Select(); }
-		public void ActivateInputField() { Select(); }
 	}
 
 	public class LayoutGroup : UIBehaviour
 	{
 		public RectOffset padding = new RectOffset();
-		public TextAnchor childAlignment;
 	}
-	public class HorizontalOrVerticalLayoutGroup : LayoutGroup
-	{
-		public float spacing;
-		public bool childForceExpandWidth = true, childForceExpandHeight = true, childControlWidth, childControlHeight;
-	}
+	public class HorizontalOrVerticalLayoutGroup : LayoutGroup { }
 	public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-	public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
 	public class GridLayoutGroup : LayoutGroup
 	{
-		public enum Constraint { Flexible, FixedColumnCount, FixedRowCount }
 		public Vector2 cellSize = new Vector2(100f, 100f), spacing;
-		public Constraint constraint;
 		public int constraintCount = 2;
 	}
 	public class LayoutElement : UIBehaviour
 	{
 		public bool ignoreLayout;
-		public float minWidth = -1f, minHeight = -1f, preferredWidth = -1f, preferredHeight = -1f;
 	}
-	public class ContentSizeFitter : UIBehaviour { }
-
-	public class CanvasScaler : UIBehaviour { public Vector2 referenceResolution = new Vector2(800f, 600f); public float matchWidthOrHeight; }
 
 	public class BaseMeshEffect : UIBehaviour
 	{
@@ -309,16 +241,14 @@ namespace UnityEngine.UI
 
 	public struct UIVertex
 	{
-		public Vector3 position, normal;
+		public Vector3 position;
 		public Color32 color;
-		public Vector2 uv0;
 	}
 
 	public class VertexHelper
 	{
 		readonly List<UIVertex> verts = new List<UIVertex>();
 		public int currentVertCount { get { return verts.Count; } }
-		public void AddVert(UIVertex v) { verts.Add(v); }
 		public void GetUIVertexStream(List<UIVertex> stream) { stream.Clear(); stream.AddRange(verts); }
 		public void PopulateUIVertex(ref UIVertex v, int i) { v = verts[i]; }
 		public void SetUIVertex(UIVertex v, int i) { verts[i] = v; }
@@ -330,8 +260,7 @@ namespace UnityEngine
 	[Serializable]
 	public class RectOffset
 	{
-		public int left, right, top, bottom;
+		public int left;
 		public RectOffset() { }
-		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
 	}
 }
