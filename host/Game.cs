@@ -100,7 +100,7 @@ namespace Host
 					return;
 				case "scene": Say("scene: " + Engine.sceneName); return;
 				case "quit": Engine.quitRequested = true; return;
-				default: Say("commands: click X, rclick X, hover X, unhover X, type X text, key KeyCode[+KeyCode], drag X Y, touch ..., join ROOM, wait seconds, show, scene, quit"); return;
+				default: Say("commands: click X, rclick X, hover X, unhover X, type X text, key KeyCode[+KeyCode], drag X Y, touch ..., join ROOM, load SCENE, wait seconds, show, scene, quit"); return;
 			}
 			Frame();
 			if (Engine.sceneName != scene) Say("scene: " + Engine.sceneName);
