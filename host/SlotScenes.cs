@@ -110,8 +110,9 @@ namespace Host
 			l.RayObj = Obj("Ray", canvas, typeof(RectTransform), typeof(Image));
 
 			// The gamble screen.
-			l.m_gDoublebutton = Btn("Double", canvas, "Double", () => l.DoubleBet()).gameObject;
+			l.m_gDoublebutton = Off(Btn("Double", canvas, "Double", () => l.DoubleBet()).gameObject);
 			GameObject card = l.m_gGambleCard = Off(Obj("GambleCard", canvas, typeof(RectTransform), typeof(Image)));
+			l.Card = card.transform;
 			Btn("Back", card.transform, "Back", () => l.GambleCollect());
 			l.m_gGambleRed = Off(Btn("Red", canvas, "Red", () => l.GambleRed()).gameObject);
 			l.m_gGambleBlack = Off(Btn("Black", canvas, "Black", () => l.GambleBlack()).gameObject);

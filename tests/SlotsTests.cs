@@ -148,24 +148,45 @@ namespace Tests
 			}
 		}
 
-		[Fact]
-		public void TheGambleScreenOffersDoubleTheWinAndGoesBack()
+		// Each win offers Double; Red draws a card: a red card doubles the win and offers Red, Black and Collect again (Collect goes
+		// back to the table), a black one loses the win and the table comes back by itself. Rounds go on until both have been seen.
+		[Theory]
+		[InlineData("Fruity Fiest", 9)]
+		[InlineData("MAHABHARAT SLOT", 25)]
+		public void AWinIsGambledOnRedAndCollectedOrLostAndTheNextWinOffersDoubleAgain(string tile, int bet)
 		{
 			string o;
-			using (Play p = Enter("Fruity Fiest", out o))
+			using (Play p = Enter(tile, out o))
 			{
-				p.Do("type ChipAmount 9", "click Add");
-				SpinUntil(p, r => r.GetDouble("winamt") > 0);
-				double win = Last(p).GetDouble("winamt"), balance = Balance(p);
-				o = p.Do("click Double");
-				Assert.Contains("DoubleWin: " + win, o);
-				Assert.Contains("DoubleToWin: " + win * 2, o);
-				Assert.Contains("buttons: Pay lines, <, >, Home, Leave, Help, Back, Red, Black, Collect", p.Do("show"));
-				o = p.Do("click Red") + p.Do("wait 0.5", "show");
-				Assert.Contains("Show Red", o);
-				Assert.DoesNotContain("Black", o);
-				Assert.Contains("Bet: 9", p.Do("click Back"));
-				Assert.Equal(balance, Balance(p));
+				p.Do("type ChipAmount " + bet, "click Add");
+				bool won = false, lost = false;
+				for (int round = 0; round < 12 && !(won && lost); round++)
+				{
+					Assert.Contains("Double: Double", SpinUntil(p, r => r.GetDouble("winamt") > 0));
+					double win = Last(p).GetDouble("winamt");
+					o = p.Do("click Double");
+					Assert.Contains("DoubleWin: " + win, o);
+					Assert.Contains("DoubleToWin: " + win * 2, o);
+					o = p.Do("click Red") + p.WaitFor("show card is") + p.Do("wait 0.1");
+					string card = Regex.Match(o, "show card is :(\\w+)").Groups[1].Value;
+					if ("DH".Contains(card.Substring(1)))
+					{
+						won = true;
+						Assert.Contains("DoubleWin: " + (win * 2).ToString("00.00"), o);
+						Assert.Contains("buttons: Pay lines, <, >, Home, Leave, Help, Back, Red, Black, Collect", p.Do("show"));
+						o = p.Do("click Collect", "wait 0.1", "show");
+						Assert.Contains("sending spin state 1", o);
+					}
+					else
+					{
+						lost = true;
+						Assert.Contains("DoubleWin: 00.00", o);
+						o = p.Do("wait 3", "show");
+					}
+					Assert.Contains("Balance: " + Balance(p).ToString("00.00"), o);
+					Assert.Contains("buttons: Pay table, Pay lines, <, >, Home, Add, Remove, Spin, Clear, Leave", o);
+				}
+				Assert.True(won && lost);
 			}
 		}
 
@@ -183,14 +204,17 @@ namespace Tests
 			}
 		}
 
-		[Fact]
-		public void LeavingGoesBackToTheLobby()
+		[Theory]
+		[InlineData("HelloWining", 9)]
+		[InlineData("MAHABHARAT SLOT", 25)]
+		public void LeavingGoesBackToTheLobbyWithTheServersBalance(string tile, int bet)
 		{
-			string o;
-			using (Play p = Enter("HelloWining", out o))
+			using (Play p = Spun(tile, bet))
 			{
-				o = p.Do("click Leave") + p.WaitFor("RealChips:");
+				string o = p.Do("wait 3", "click Leave") + p.WaitFor("RealChips: " + Balance(p));
 				Assert.Contains("scene: MainMenu", o);
+				Assert.Contains("RealChips: " + Balance(p), o);
+				Assert.NotEqual(10000, Balance(p));
 				Assert.Null(p.Server.SessionsOf("alice").Single().Room);
 			}
 		}
@@ -218,19 +242,6 @@ namespace Tests
 				int id = Array.IndexOf(new[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "S", "K", "Y", "B" }, Last(p).GetUtfStringArray("islotslist")[6]);
 				Assert.Contains("Payout7: 3x " + (14 - id) + "  4x " + (14 - id) * 4, p.Do("click P7"));
 				Assert.DoesNotContain("Payout7", p.Do("click P7", "show"));
-			}
-		}
-
-		[Fact]
-		public void MahabharatCollectOnTheGambleScreenSendsItsStateAndPlacesNoSpin()
-		{
-			using (Play p = Spun("MAHABHARAT SLOT", 25))
-			{
-				double balance = Balance(p);
-				string o = p.Do("wait 6", "click Double", "click Collect", "wait 3");
-				Assert.Contains("sending spin state 1", o);
-				Assert.DoesNotContain("calling show lines", o);
-				Assert.Equal(balance, Balance(p));
 			}
 		}
 

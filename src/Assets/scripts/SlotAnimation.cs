@@ -342,6 +342,7 @@ public class SlotAnimation : MonoBehaviour
 
         slotLogic.lblHandId.text = slotLogic.HandId;
 		slotLogic.winLabel.text = ""+ string.Format("{0:00.00}",winAmt);
+		slotLogic.m_gDoublebutton.SetActive(winAmt > 0);
 		slotLogic.balanceLabel.text = "" + string.Format("{0:00.00}",dBalance);
 		Debug.Log ("real chips is :" + dBalance);
 

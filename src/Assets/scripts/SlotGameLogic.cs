@@ -319,6 +319,7 @@ public class SlotGameLogic : SlotGameManager
         }
 
         IsGameInProgress = true;
+        m_gDoublebutton.SetActive(false);
         m_SlotAnimation.isLinerun = true;
         resLine.enabled = false;
         slotsResult.WinLine.text = string.Empty;
@@ -343,6 +344,7 @@ public class SlotGameLogic : SlotGameManager
 
         betparams.PutInt("state", getState());
         betparams.PutInt("nlines", 9);
+        betparams.PutInt("bettype", betType);
         betparams.PutDouble("totalbet", totalBetAmt);
         Debug.Log("sending spin state " + getState() + "bet amout :" + totalBetAmt);
 
@@ -372,6 +374,12 @@ public class SlotGameLogic : SlotGameManager
         switch (cmd)
         {
             case "MR":
+                if (getState() != 0)
+                {
+                    dBalance = double.Parse(dt.GetUtfString("realchips"));
+                    if (getState() == 2) StartShowCard(dt.GetUtfString("doubleupcard"), dt.GetDouble("winamt")); else GambleCollect();
+                    break;
+                }
                 HandId = dt.GetUtfString("handid");
                 string realchips = dt.GetUtfString("realchips");
                 gameover = dt.GetBool("gameover");
@@ -1113,7 +1121,7 @@ public class SlotGameLogic : SlotGameManager
     {
         if (getState() == 0)
         {
-            sfxServer.Send(new LeaveRoomRequest());
+            networkManager.LeaveRoom();
             Application.LoadLevel("MainMenu");
         }
     }

@@ -1,4 +1,6 @@
-// Plain stand-in for the SmartFoxServer 2X game server: the nine-line slot rooms and the 25-line Mahabharat slot (magic portals, wild replacement).
+// Plain stand-in for the SmartFoxServer 2X game server: the nine-line slot rooms and the 25-line Mahabharat slot (magic portals, wild replacement),
+// and the gamble on a win (state 2: red or black on one card; state 1: collect).
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Sfs2X.Entities.Data;
@@ -14,6 +16,8 @@ namespace GameServer
 			"11011", "11211", "01110", "21112", "02020", "20202", "00200", "22022", "02220", "20002", "01012", "21210" };
 		const int Wild = 0;
 		int hands = 1000;
+		// Each player's standing win: the last spin's line win, doubled or lost by the gamble.
+		readonly Dictionary<Session, double> wins = new Dictionary<Session, double>();
 
 		bool Maha { get { return Name == "MahaBharatSlots"; } }
 		// Symbol ids are the places in this list: "S" is the scatter; Mahabharat adds Karna, Yudhishthira and Bheema.
@@ -35,9 +39,28 @@ namespace GameServer
 				s.Send("PAYOUTDETAILS", p);
 			}
 			else if (cmd != "MD") base.OnRequest(s, cmd, data);
-			else if (data.GetSFSObject("MDOS").ContainsKey("state") && data.GetSFSObject("MDOS").GetInt("state") != 0)
-				Server.Log(s.Name + " in " + Name + ": collect/gamble, the win was paid with the spin");
-			else s.Send("MR", Spin(s, data.GetSFSObject("MDOS")));
+			else if (data.GetSFSObject("MDOS").GetInt("state") == 0) s.Send("MR", Spin(s, data.GetSFSObject("MDOS")));
+			else s.Send("MR", Gamble(s, data.GetSFSObject("MDOS")));
+		}
+
+		// The win was paid with the spin: a card of the chosen colour (1 red: hearts or diamonds, 2 black) pays it once more, the other takes it back.
+		SFSObject Gamble(Session s, ISFSObject md)
+		{
+			var r = new SFSObject();
+			double win;
+			wins.TryGetValue(s, out win);
+			if (md.GetInt("state") == 2)
+			{
+				int c = Server.Random.Next(52);
+				bool won = (Cards.Suits[c / 13] == 'D' || Cards.Suits[c / 13] == 'H') == (md.GetInt("bettype") == 1);
+				s.Balance += won ? win : -win;
+				wins[s] = win = won ? win * 2 : 0;
+				r.PutUtfString("doubleupcard", Cards.Code(c));
+				r.PutDouble("winamt", win);
+			}
+			else wins.Remove(s);
+			r.PutUtfString("realchips", s.Balance.ToString(CultureInfo.InvariantCulture));
+			return r;
 		}
 
 		SFSObject Spin(Session s, ISFSObject md)
@@ -76,6 +99,7 @@ namespace GameServer
 			int[] scatters = Enumerable.Range(0, 15).Where(i => face[i] == Scatter).ToArray();
 			double scatterWin = scatters.Length >= 3 ? bet * Pays(Scatter)[System.Math.Min(scatters.Length, 5) - 3] : 0;
 			s.Balance += win + scatterWin - bet;
+			wins[s] = win;
 			r.PutUtfString("handid", (++hands).ToString());
 			r.PutUtfString("realchips", s.Balance.ToString(CultureInfo.InvariantCulture));
 			r.PutBool("gameover", true);

@@ -373,6 +373,7 @@ public class MSlotAnimation : MonoBehaviour
 		}
 		slotLogic.lblHandId.text = slotLogic.HandId;
 		slotLogic.winLabel.text = string.Empty + string.Format("{0:00.00}", winAmt);
+		slotLogic.m_gDoublebutton.SetActive(winAmt > 0);
 		slotLogic.balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance);
 		Debug.Log("real chips is :" + dBalance);
 		if(getResult(slotLogic.GetWildReplacer()) == -1)

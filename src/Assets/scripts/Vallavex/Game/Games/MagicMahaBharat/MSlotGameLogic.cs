@@ -326,6 +326,7 @@ public class MSlotGameLogic : MSlotGameManager {
 		}
        
         this.IsGameInProgress = true;
+        m_gDoublebutton.SetActive(false);
 
         m_SlotAnimation.isLinerun = true;                
         resLine.enabled=false;
@@ -357,6 +358,7 @@ public class MSlotGameLogic : MSlotGameManager {
         SFSObject gameParameters = new SFSObject();
         BetObj.PutInt("state",getState());
         BetObj.PutInt("nlines",25);
+        BetObj.PutInt("bettype",betType);
         BetObj.PutDouble("totalbet", totalBetAmt);
         BetObj.PutInt("p1i", portalIndices[0]);
         BetObj.PutInt("p2i", portalIndices[1]);
@@ -387,6 +389,12 @@ public class MSlotGameLogic : MSlotGameManager {
             case "MR":
                 if (Application.loadedLevelName == loadlevelName && HashId == GetHashCode())
                 {
+                    if (getState() != 0)
+                    {
+                        this.dBalance = double.Parse(gameParameters.GetUtfString("realchips"));
+                        if (getState() == 2) StartShowCard(gameParameters.GetUtfString("doubleupcard"), gameParameters.GetDouble("winamt")); else GambleCollect();
+                        break;
+                    }
                     this.HandId = gameParameters.GetUtfString("handid");
 
                     string realchipstxt = gameParameters.GetUtfString("realchips");
@@ -1118,7 +1126,7 @@ public class MSlotGameLogic : MSlotGameManager {
 
 	public void LeaveTable( ){
 		if (getState ()==0) {
-			sfxServer.Send (new LeaveRoomRequest ());
+			networkManager.LeaveRoom ();
 			Application.LoadLevel ("MainMenu");
 		}
 	}
