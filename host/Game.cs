@@ -95,12 +95,13 @@ namespace Host
 					else Say("wait takes seconds");
 					break;
 				case "show":
+					if (arg.Length > 0) { Show(arg); return; }
 					foreach (KeyValuePair<Text, string> t in Texts()) Say(Name(t.Key) + ": " + t.Value);
 					Say("buttons: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Button>().Select(Label)));
 					return;
 				case "scene": Say("scene: " + Engine.sceneName); return;
 				case "quit": Engine.quitRequested = true; return;
-				default: Say("commands: click X, rclick X, hover X, unhover X, type X text, key KeyCode[+KeyCode], drag X Y, touch ..., join ROOM, load SCENE, wait seconds, show, scene, quit"); return;
+				default: Say("commands: click X, rclick X, hover X, unhover X, type X text, key KeyCode[+KeyCode], drag X Y, touch ..., join ROOM, load SCENE, wait seconds, show [X], scene, quit"); return;
 			}
 			Frame();
 			if (Engine.sceneName != scene) Say("scene: " + Engine.sceneName);
@@ -124,6 +125,26 @@ namespace Host
 			}
 			Say("nothing called " + x + " here");
 			return null;
+		}
+
+		// show X: what the screen shows of X and `show` doesn't; of a camera its rect and size; of the EventSystem the selection.
+		void Show(string x)
+		{
+			GameObject g = x == "EventSystem" ? EventSystem.current.gameObject : Target(x);
+			if (g == null) return;
+			if (g.GetComponent<EventSystem>() != null) { GameObject s = EventSystem.current.currentSelectedGameObject; Say("selected: " + (s == null ? "none" : s.name)); return; }
+			Func<float[], string> n = v => "(" + string.Join(", ", v.Select(f => f.ToString("0.###", CultureInfo.InvariantCulture))) + ")";
+			Transform t = g.transform;
+			Graphic gr = g.GetComponent<Graphic>();
+			Renderer r = g.GetComponent<Renderer>();
+			UnityEngine.Object art = gr is Image ? ((Image)gr).sprite : r is SpriteRenderer ? ((SpriteRenderer)r).sprite : r != null ? r.material.mainTexture : null;
+			Say(g.name + ": " + ((gr == null || gr.enabled) && (r == null || r.enabled) ? "shown" : "hidden") + ", picture " + (art == null ? "none" : art.name)
+				+ (gr == null ? "" : ", colour " + gr.color) + ", parent " + (t.parent == null ? "none" : t.parent.name)
+				+ ", position " + n(new[] { t.position.x, t.position.y, t.position.z }) + ", scale " + n(new[] { t.localScale.x, t.localScale.y, t.localScale.z }));
+			Animator a = g.GetComponent<Animator>();
+			if (a != null) Say("animator bools: " + string.Join(", ", a.parameters.Where(p => p.Value is bool).Select(p => p.Key + " " + p.Value).DefaultIfEmpty("none")));
+			Camera c = g.GetComponent<Camera>();
+			if (c != null) Say("camera: rect " + n(new[] { c.rect.x, c.rect.y, c.rect.width, c.rect.height }) + ", orthographic size " + c.orthographicSize.ToString(CultureInfo.InvariantCulture));
 		}
 
 		static string Label(Selectable b)

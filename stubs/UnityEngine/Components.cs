@@ -82,7 +82,7 @@ namespace UnityEngine
 	// Animations are blank: the animator keeps its parameters.
 	public class Animator : Behaviour
 	{
-		[NonSerialized] readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		[NonSerialized] internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public static int StringToHash(string name) { unchecked { int h = 5381; foreach (char c in name) h = h * 33 + c; return h; } }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
