@@ -130,7 +130,9 @@ namespace Host
 			GameObject chip = Obj("ChipObj", null, typeof(RectTransform));
 			Label("Text", chip.transform);
 			Set(logic, "ChipObj", Prefab(chip).transform); Set(logic, "chipPlacedPrefab", chip.transform);
-			Set(logic, "otherScript", Obj("Atlas", null, typeof(BingoAtlas)));
+			GameObject atlas = Obj("Atlas", null, typeof(BingoAtlas));
+			Set(atlas.GetComponent<BingoAtlas>(), "Textures", new Texture[] { new Texture2D(1, 1) { name = "refresh" }, new Texture2D(1, 1) { name = "refresh2" } });
+			Set(logic, "otherScript", atlas);
 			Obj("m_CUICamera", null, typeof(Camera));
 			foreach (string l in new[] { "playerIDLabel", "balanceLabel", "totalBetLabel", "winLabel", "paidAmt", "previousResultsLabel", "hid", "ReloginLabel", "alert" })
 				Label(l, canvas);
