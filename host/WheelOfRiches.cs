@@ -85,7 +85,7 @@ namespace Host
 			Label("Text", chip.transform);
 			logic.chipPlacedPrefab = Prefab(chip).transform;
 
-			// The table: zero and 1-36 (painted red, cyan, yellow, pink in turn), then the outside bets named by their OtherType.
+			// The table: zero and 1-36 labelled by number (painted red, cyan, yellow, pink in turn), then the outside bets named by their OtherType.
 			Transform table = Obj("Table", canvas, typeof(RectTransform)).Tagged("Disable").transform;
 			Func<string, Spot.BetType, int, string, Spot> spot = (name, type, max, label) =>
 			{
@@ -95,7 +95,7 @@ namespace Host
 				b.onClick.Bind((UnityAction)s.OnClick);
 				return s;
 			};
-			Spot[] numbers = Enumerable.Range(0, 37).Select(n => spot(n.ToString(), n == 0 ? Spot.BetType.ZERO : Spot.BetType.STRAIGHT, 500, null)).ToArray();
+			Spot[] numbers = Enumerable.Range(0, 37).Select(n => spot(n.ToString(), n == 0 ? Spot.BetType.ZERO : Spot.BetType.STRAIGHT, 500, n.ToString())).ToArray();
 			foreach (Spot s in numbers.Skip(1)) s.betColor = (Spot.NumberColor)((int.Parse(s.name) - 1) % 4 + 1);
 			string[] outside = { "RED", "CYAN", "YELLOW", "PINK", "EVEN", "ODD", "1-18", "19-36" };
 			for (int i = 0; i < outside.Length; i++) spot((i + 1).ToString(), Spot.BetType.OTHER, 2000, outside[i]).otherType = (Spot.OtherType)(i + 1);
