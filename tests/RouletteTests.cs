@@ -252,5 +252,17 @@ namespace Tests
 		protected override string Other { get { return "7"; } }
 		protected override string OverLimit { get { return "Max straight bet is 3000"; } }
 		protected override string Payout { get { return "payoutforsix: 30"; } }
+
+		// A chip over a straight's limit (1000) is cut to it with the timer twin's word.
+		[Fact]
+		public void AChipOverTheSpotsLimitIsCutWithAnAlert()
+		{
+			using (Play p = Enter(Games[0]))
+			{
+				string o = p.Do("click Chip3k", "click " + Other);
+				Assert.Contains("AlertMsg: Max Bet Limit Reached!", o);
+				Assert.Contains("totalBetLabel: 1000", o);
+			}
+		}
 	}
 }

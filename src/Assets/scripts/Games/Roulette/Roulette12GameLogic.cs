@@ -368,7 +368,12 @@ public class Roulette12GameLogic : Roulette12GameManager
         }
         if (!checkValidness(_betType, _betPos, _minBet, _maxBet))
             return;
-        double amt = Math.Min(betAmt, _maxBet);
+        double amt = betAmt;
+        if (amt > _maxBet)
+        {
+            amt = _maxBet;
+            ShowTweenLabel("Max Bet Limit Reached!");
+        }
         if (amt > dBalance)
         {
             if (getBetAmtOnPos(_betType, _betPos) + dBalance <= _minBet)
