@@ -130,9 +130,9 @@ namespace Host
 		// show X: what the screen shows of X and `show` doesn't; of a camera its rect and size; of the EventSystem the selection.
 		void Show(string x)
 		{
-			GameObject g = x == "EventSystem" ? EventSystem.current.gameObject : Target(x);
+			if (x == "EventSystem") { GameObject s = EventSystem.current.currentSelectedGameObject; Say("selected: " + (s == null ? "none" : s.name)); return; }
+			GameObject g = Target(x);
 			if (g == null) return;
-			if (g.GetComponent<EventSystem>() != null) { GameObject s = EventSystem.current.currentSelectedGameObject; Say("selected: " + (s == null ? "none" : s.name)); return; }
 			Func<float[], string> n = v => "(" + string.Join(", ", v.Select(f => f.ToString("0.###", CultureInfo.InvariantCulture))) + ")";
 			Transform t = g.transform;
 			Graphic gr = g.GetComponent<Graphic>();

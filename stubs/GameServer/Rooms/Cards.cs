@@ -1,4 +1,4 @@
-// Plain stand-in for the SmartFoxServer 2X game server: the card codes ("7H", "TS", "JOKER") and the Big/Small draw the card rooms share.
+// Plain stand-in for the SmartFoxServer 2X game server: the card codes ("7H", "TS", "JOKER") and the Big/Small and Red/Black draws the card rooms share.
 using System;
 
 namespace GameServer
@@ -17,6 +17,14 @@ namespace GameServer
 			int c = random.Next(52);
 			card = Code(c);
 			return big ? c % 13 > 5 : c % 13 < 5;
+		}
+
+		// One card for Red or Black: hearts and diamonds are red.
+		public static bool RedBlack(Random random, bool red, out string card)
+		{
+			int c = random.Next(52);
+			card = Code(c);
+			return (Suits[c / 13] == 'D' || Suits[c / 13] == 'H') == red;
 		}
 	}
 }

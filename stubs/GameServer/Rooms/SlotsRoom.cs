@@ -51,11 +51,11 @@ namespace GameServer
 			wins.TryGetValue(s, out win);
 			if (md.GetInt("state") == 2)
 			{
-				int c = Server.Random.Next(52);
-				bool won = (Cards.Suits[c / 13] == 'D' || Cards.Suits[c / 13] == 'H') == (md.GetInt("bettype") == 1);
+				string card;
+				bool won = Cards.RedBlack(Server.Random, md.GetInt("bettype") == 1, out card);
 				s.Balance += won ? win : -win;
 				wins[s] = win = won ? win * 2 : 0;
-				r.PutUtfString("doubleupcard", Cards.Code(c));
+				r.PutUtfString("doubleupcard", card);
 				r.PutDouble("winamt", win);
 			}
 			else wins.Remove(s);
