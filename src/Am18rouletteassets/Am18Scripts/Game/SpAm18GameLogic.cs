@@ -842,6 +842,7 @@ public class SpAm18GameLogic : SpAm18GameManager {
 				}
 			
 				string ballPositon =string.Empty;
+				if("0" == comment.Trim())
 				StartWheelRotation();	
 
 				try
@@ -891,6 +892,8 @@ public class SpAm18GameLogic : SpAm18GameManager {
 					ShowTweenLabel("Internal server problem occured please try again");
 				
 					bIsnewBet = true;
+					bIsWheelRotating = false;
+					isWheelRotating = false;
 					ClearAllBet();
 					ButtonHistory.interactable = true;
 					ButtonRules.interactable = true;
