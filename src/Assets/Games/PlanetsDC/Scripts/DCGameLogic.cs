@@ -945,6 +945,8 @@ public class DCGameLogic : DCGameManager
 						m_sHandID = "-----";
 						ShowTweenLabel("Internal server problem occured please try again");
 						bIsnewBet = true;
+						bIsWheelRotating = false;
+						isWheelRotating = false;
 						ClearAllBet();
 						ButtonHistory.interactable = true;
 					}
@@ -1299,7 +1301,7 @@ public class DCGameLogic : DCGameManager
 	{
 
 
-		if (handslist.Contains(m_sHandID.Trim()))
+		if (m_sHandID.Trim() != "-----" && handslist.Contains(m_sHandID.Trim()))
 		{
             ShowTweenLabel("Network Disconnected");
             checkNetWork1();
