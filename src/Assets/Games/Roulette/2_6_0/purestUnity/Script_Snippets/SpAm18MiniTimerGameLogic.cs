@@ -1610,7 +1610,7 @@ public void ShowTweenLabel1 (string label)
 				ShowTweenLabel ("Max Straight Bet Reached ");
 				return;
 		}
-		if (totalBet > dBalance) {
+		if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance) {
 				ShowTweenLabel ("Insufficient Balance!");
 				return;
 		}
