@@ -47,7 +47,7 @@ public class TW_AllBetsButton:MonoBehaviour
         if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift))
         {
             Debug.Log("remove");
-            gameLogic.RemoveBet((int)betType, betPos);
+            RemoveBet();
             return;
         }
         if (gameLogic.BIsWheelRotating() || gameLogic.BIsTableMaxBetLimit())
