@@ -30,19 +30,19 @@ public class OnHoverEvent : MonoBehaviour
         switch(numTypes)
         {
             case NumType.EVEN:
-                evenMouseHover(isOver);
+                if (evenMouseHover != null) evenMouseHover(isOver);
                 break;
             case NumType.ODD:
-                oddMouseHover(isOver);
+                if (oddMouseHover != null) oddMouseHover(isOver);
                 break;
             case NumType.RED:
-                redNumMouseHover(isOver);
+                if (redNumMouseHover != null) redNumMouseHover(isOver);
                 break;
             case NumType.BLACK:
-                blackMouseHover(isOver);
+                if (blackMouseHover != null) blackMouseHover(isOver);
                 break;
             case NumType.ZERO:
-                zeroMouseHover(isOver);
+                if (zeroMouseHover != null) zeroMouseHover(isOver);
                 break;
         }
     }
