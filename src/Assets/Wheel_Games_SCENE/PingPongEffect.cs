@@ -18,7 +18,7 @@ public class PingPongEffect : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        float scale = minScale + Mathf.PingPong(Time.time * speed, maxScale) * (maxScale - minScale);
+        float scale = minScale + Mathf.PingPong(Time.time * speed, 1.0f) * (maxScale - minScale);
         transform.localScale = new Vector3(scale, scale, scale);
         transform.Rotate(0, 0, rotSpeed * Time.deltaTime);
     }
