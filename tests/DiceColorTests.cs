@@ -103,6 +103,24 @@ namespace Tests
 			}
 		}
 
+		// After a roll the bets stand; Double takes them and as much again, so it needs twice their total in the balance.
+		[Fact]
+		public void DoublingTheStandingBetsNeedsTwiceTheirTotal()
+		{
+			using (Play p = new Play())
+			{
+				p.Server.StartBalance = 25;
+				p.Enter("CubeGames", "Dice Color");
+				((DiceColorRoom)p.Server.GetRoom("DiceColor")).Next = new[] { 1, 2, 3 };
+				p.Do("click Chip10", "click Red", "click Spin");
+				p.WaitFor("HandId: 2001");
+				string o = p.Do("key D", "show");
+				Assert.Contains("AlertMsg: Insufficient balance to Double", o);
+				Assert.Contains("Balance:  15", o);
+				Assert.Contains("TotalBet: 10", o);
+			}
+		}
+
 		[Fact]
 		public void HistoryAndRulesWindowsTakeTurns()
 		{

@@ -1397,6 +1397,10 @@ public class DiceColorLogic: DiceColorManager {
 
 			//while rebet if new bet is placed then new total is taken from server, so this will produce incorrect total.
 			if(dBalance - totalBet > 0 && newBet == true) {
+				if(dBalance - totalBet - totalBet < 0) {
+					ShowTweenLabel("Insufficient balance to Double");
+					return;
+				}
 				dBalance -= totalBet;
 			}
 
