@@ -347,6 +347,7 @@ public class BingoGameLogic : BingoGameManager {
 		if(betLabel!=null)
 		{
 			totalBet =totalBet-betValue;
+			if(!bisnewBet)
 			dBalance+=betValue;
 			balanceLabel.text = ""+string.Format("{0:0.00}",dBalance);
 			paidAmt.text=""+totalBet;
