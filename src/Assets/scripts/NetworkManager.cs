@@ -317,6 +317,7 @@ public class NetworkManager : MonoBehaviour
     public void LeaveRoom(string roomname)
     {
         LeaveRoomRequest leaveRoomRequest = new LeaveRoomRequest(sfxServer.GetRoomByName(roomname));
+        sfxServer.Send(leaveRoomRequest);
     }
 
 
