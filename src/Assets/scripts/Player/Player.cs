@@ -31,7 +31,7 @@ public class Player
         }
 
         if (BalanceChanged != null)
-            BalanceChanged(_balance);
+            BalanceChanged(balance);
     }
 
     public void SetBalance(double _balance)
