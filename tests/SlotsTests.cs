@@ -127,6 +127,20 @@ namespace Tests
 			}
 		}
 
+		// After a round the bet stands again; the first removal takes it from the balance, the next ones only give back.
+		[Theory]
+		[InlineData("Jungle Wild", 9)]
+		[InlineData("MAHABHARAT SLOT", 25)]
+		public void RemovingFromTheStandingBetTakesItFromTheBalanceOnce(string tile, int bet)
+		{
+			using (Play p = Spun(tile, bet))
+			{
+				string o = p.Do("wait 4", "type ChipAmount 2", "click Remove", "type ChipAmount 2", "click Remove", "show");
+				Assert.Contains("Bet: " + (bet - 4), o);
+				Assert.Contains("Balance: " + (Balance(p) - bet + 4).ToString("00.00"), o.Substring(o.LastIndexOf("Balance: ")));
+			}
+		}
+
 		[Fact]
 		public void ThePayTableTurnsItsPagesShowsThePayLinesAndGoesHome()
 		{

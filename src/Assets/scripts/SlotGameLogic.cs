@@ -268,6 +268,8 @@ public class SlotGameLogic : SlotGameManager
             dBalance -= totalBetAmt;
         }
 
+        bisnewBet = false;
+
         double amt = double.Parse(inputChipAmount.text);
 
         if (amt > totalBetAmt)
@@ -310,6 +312,7 @@ public class SlotGameLogic : SlotGameManager
             dBalance -= totalBetAmt;
             balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance);
             Debug.Log("xxxx is: " + getState());
+            bisnewBet = false;
         }
 
         if (totalBetAmt < minTotalBetLimit)
