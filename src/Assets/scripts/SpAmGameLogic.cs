@@ -978,7 +978,7 @@ using UnityEngine; using Boomlagoon.JSON; using System; using System.Threading; 
 	}
 
 	public override void CheckIfWheelHasStop() {
-		if (handslist.Contains (m_sHandID.Trim ())) {
+		if (m_sHandID.Trim () != "-----" && handslist.Contains (m_sHandID.Trim ())) {
 			ShowTweenLabel ("Network Disconnected");
 			checkNetWork1 ();
 		} else {
