@@ -278,6 +278,7 @@ public class MSlotGameLogic : MSlotGameManager {
         if (bisnewBet) {
             this.dBalance -= this.totalBetAmt;
         }
+        this.bisnewBet = false;
 
         double removebetamt = double.Parse(inputChipAmount.text);
         if(removebetamt > this.totalBetAmt) {
