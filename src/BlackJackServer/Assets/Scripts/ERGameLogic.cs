@@ -875,6 +875,7 @@ public class ERGameLogic : ERGameManager
 				string wheelResult=string.Empty;
 				
 				
+				if("0" == comment.Trim())
 				StartWheelRotation();
 				
 				try{
@@ -907,6 +908,8 @@ public class ERGameLogic : ERGameManager
 					m_sHandID="-----";
 					ShowTweenLabel("Internal server problem occured please try again");
 					bIsnewBet=true;
+					bIsWheelRotating = false;
+					isWheelRotating = false;
 					ClearAllBet();
 					ButtonHistory.interactable=true;
 					ButtonRules.interactable=true;
@@ -1455,6 +1458,10 @@ public class ERGameLogic : ERGameManager
 						dBalance -= totalBet;
 						bIsnewBet = true;
 						bIsRebetNSpinOn=false;
+						rebetButton.SetActive(false);
+						clearButton.SetActive(true);
+						doubleButton.SetActive(true);
+						spinButton.SetActive(true);
 					}
 					totalBetLabel.text = string.Empty + totalBet;
 					prevBetTotal = totalBet;
