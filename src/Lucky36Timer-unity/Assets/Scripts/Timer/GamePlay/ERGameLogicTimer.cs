@@ -1403,6 +1403,7 @@ public class ERGameLogicTimer : ERGameManagerTimer {
 						prevBetTotal = 0;
 						dBalance = dBalance - totalBet;
 						bIsnewBet =  true;
+						bIsInitbet = true;
 						bIsRebetNSpinOn = false;
 					}
 					totalBetLabel.text = "" + totalBet;
