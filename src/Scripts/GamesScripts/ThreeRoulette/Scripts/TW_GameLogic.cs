@@ -185,22 +185,20 @@ public class TW_GameLogic : TW_RouletteGameManager
                 if ((tempChipVal + tempChipVal) >= allBetsInfo[i].maxBet)
                 {
                     temp = (allBetsInfo[i].maxBet - tempChipVal);
+                    if (dBalance - temp < 0)
+                        return;
                     totalBet += temp;
                     tempChipVal = allBetsInfo[i].maxBet;
                     dBalance = dBalance - temp;
-                    if (dBalance < 0)
-                        return;
-                    else
-                        inGameTextUI.balanceTxt.text = string.Empty + dBalance;
+                    inGameTextUI.balanceTxt.text = string.Empty + dBalance;
                 }
                 else
                 {
+                    if (dBalance - tempChipVal < 0)
+                        return;
                     totalBet += tempChipVal;
                     dBalance = dBalance - tempChipVal;
-                    if (dBalance < 0)
-                        return;
-                    else
-                        inGameTextUI.balanceTxt.text = string.Empty + dBalance;
+                    inGameTextUI.balanceTxt.text = string.Empty + dBalance;
                     tempChipVal += tempChipVal;
                 }
 
@@ -208,6 +206,8 @@ public class TW_GameLogic : TW_RouletteGameManager
                 {
                     Debug.Log("Max limit reached");
                     tempChipVal = maxTotalBetLimit - (totalBet - tempChipVal);
+                    dBalance += totalBet - maxTotalBetLimit;
+                    inGameTextUI.balanceTxt.text = string.Empty + dBalance;
                     totalBet = maxTotalBetLimit;
                     bIsTableMaxBetLimit = true;
                 }
@@ -515,7 +515,7 @@ public class TW_GameLogic : TW_RouletteGameManager
 
                 holdAmount = bet.GetDouble(betAmount);
                 amt += bet.GetDouble(betAmount);
-                if ((amt + temp_totalBet) > maxTotalBetLimit)
+                if ((tempAmout + temp_totalBet) > maxTotalBetLimit)
                 {
                     alertManager.ShowAlert(AlertManager.AlertTypeEnum.Normal, Constraints.AlertTitle, Constraints.Max_Bet_Reached_Try_Another_Chip);
                     return true;
@@ -616,7 +616,10 @@ public class TW_GameLogic : TW_RouletteGameManager
                 double betChipAmt = bet.GetDouble(betAmount);
                 totalBet -= betChipAmt;
                 inGameTextUI.totalBetTxt.text = string.Empty+(totalBet);
-                dBalance += betChipAmt;
+                if (bIsnewBet)
+                    dBalance += betChipAmt;
+                else
+                    prevBetTotal -= betChipAmt;
                 inGameTextUI.balanceTxt.text = string.Empty + dBalance;
                 Destroy(allBetsInfo[i].chipsPlaced.gameObject);
                 tempIndex = i;
