@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Sfs2X;
@@ -761,7 +762,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer {
 					
 					refreshatend=false;
 					mrflag=true;
-					arrivedBalance = double.Parse(SFSMsgObj.GetUtfString("realchips"));
+					arrivedBalance = double.Parse(SFSMsgObj.GetUtfString("realchips"), CultureInfo.InvariantCulture);
 					try{
 						string tempid=SFSMsgObj.GetUtfString("handid").Trim();
 					if(tempid!="0".Trim()){
@@ -1090,7 +1091,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer {
 			}
 						numWheelStopMoving = 0;
 						
-			double winAmount=double.Parse(winAmt);
+			double winAmount=double.Parse(winAmt, CultureInfo.InvariantCulture);
 			winAmt=System.Math.Round(winAmount,2).ToString()+"";
 			m_sWon=winAmt;
 						if (!m_sHandID.Equals ("0")) {
