@@ -172,6 +172,8 @@ namespace Tests
 				p.Do("load CasinoWar", "wait 0.1", "click Chip5", "click Chip10");
 				Assert.Contains("WarTotal: 5", p.Do("rclick War", "wait 0.1"));
 				Assert.Equal(1, ChipsOn("Chips9"));
+				Assert.DoesNotContain("WarTotal", p.Do("rclick War", "wait 0.1", "show"));
+				Assert.Equal(0, ChipsOn("Chips9"));
 			}
 		}
 

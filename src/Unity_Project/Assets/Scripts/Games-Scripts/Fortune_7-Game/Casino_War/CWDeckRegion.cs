@@ -82,6 +82,7 @@ public class CWDeckRegion : MonoBehaviour {
         if (betamt <= 0)
         {
             RemoveChips ();
+            ShowTotalChips (false);
             return;
         }
 
