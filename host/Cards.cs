@@ -94,7 +94,11 @@ namespace Host
 				d.panelChipsTotal = Box((pos == 3 ? "Tie" : "War") + "Total", d.transform, "Text").gameObject;
 			}
 			foreach (MakeBets.BetType t in new[] { MakeBets.BetType.Bet, MakeBets.BetType.Tie })
-				Obj("Make" + t, spots, typeof(BoxCollider), typeof(MakeBets)).GetComponent<MakeBets>().betType = t;
+			{
+				MakeBets make = Obj("Make" + t, spots, typeof(BoxCollider), typeof(MakeBets)).GetComponent<MakeBets>();
+				make.betType = t;
+				make.maxBetLimit = 25000;
+			}
 			logic.pfChipPlaced = Prefab(Obj("ChipPlaced", null, typeof(RectTransform), typeof(Image))).transform;
 			GameObject chip = Obj("MadeBet", null, typeof(RectTransform), typeof(Image));
 			Label("Text", chip.transform);

@@ -184,7 +184,9 @@ namespace Tests
 			{
 				p.Do("load CasinoWar", "wait 0.1");
 				Assert.Contains("MadeBet(Clone): 1", p.Do("click Chip1", "click MakeBet"));
-				Assert.Contains("Cannot place bet of amount : 6", p.Do("click Chip5", "click MakeTie"));
+				Assert.Contains("MadeBet(Clone): 6", p.Do("click Chip5", "click MakeTie"));
+				p.Do(Enumerable.Repeat("click Chip500", 50).ToArray());
+				Assert.Contains("Cannot place bet of amount : 25006", p.Do("click MakeTie"));
 			}
 		}
 	}

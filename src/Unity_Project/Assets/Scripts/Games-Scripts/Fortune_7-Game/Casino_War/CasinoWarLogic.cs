@@ -110,7 +110,7 @@ public class CasinoWarLogic : MonoBehaviour {
     bool CheckForOverrideBet(string _betPos, int _betType, double amt, int _maxBet)
     {
 
-        if (chipamt > 1)
+        if (amt > _maxBet)
             return true;
 
         return false;
