@@ -65,7 +65,7 @@ public class BetRegionGameLogicTimer : BetRegionGameLogic
 
     public void SetCorrectTimer(int timer)
     {
-        int diff = GameTime - TotalElapsedTime;
+        int diff = timer - TotalElapsedTime;
         timervalue+= diff;
     }
 
