@@ -619,6 +619,7 @@ using UnityEngine; using Boomlagoon.JSON; using System; using System.Threading; 
 								
 									}
 									string wheelresult = string.Empty; //ADD
+									if ("0" == comment.Trim ())
 									StartWheelRotation ();
 									try {
 											wheelresult = responseData.GetUtfString ("wheelresult");
@@ -650,6 +651,8 @@ using UnityEngine; using Boomlagoon.JSON; using System; using System.Threading; 
 											m_sHandID = "-----";
 											ShowTweenLabel ("Internal server problem occured please try again");
 											bIsnewBet = true;
+											bIsWheelRotating = false;
+											isWheelRotating = false;
 											ClearAllBet();
 											ButtonHistory.interactable = true; // ENABLE Rules and History
 											ButtonRules.interactable = true;
