@@ -1238,7 +1238,7 @@ public class SpAm18GameLogic : SpAm18GameManager {
 	{
 		//here check handid param is matching with handlist for wrong entry
 
-		if(handslist.Contains(m_sHandID.Trim()))
+		if(m_sHandID.Trim() != "-----" && handslist.Contains(m_sHandID.Trim()))
 		{
 			
 			ShowTweenLabel("Network Disconnected");

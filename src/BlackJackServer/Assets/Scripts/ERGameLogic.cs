@@ -1363,7 +1363,7 @@ public class ERGameLogic : ERGameManager
 	/// </summary>
 	public override void CheckIfWheelHasStop ()
 	{
-		if(handslist.Contains(m_sHandID.Trim())){
+		if(m_sHandID.Trim() != "-----" && handslist.Contains(m_sHandID.Trim())){
 			ShowTweenLabel("Network Disconnected");
 			checkNetWork1();
 		}else{
