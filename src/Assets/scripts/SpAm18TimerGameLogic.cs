@@ -1702,7 +1702,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
             ShowTweenLabel("Max Straight Bet Reached ");
             return;
         }
-        else if(totalBet>dBalance)
+        else if((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
         {
             ShowTweenLabel("Insufficient Balance!");
             return;

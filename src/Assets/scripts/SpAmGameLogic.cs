@@ -1205,7 +1205,7 @@ using UnityEngine; using Boomlagoon.JSON; using System; using System.Threading; 
 				return;
 			}
 
-						if (totalBet > dBalance) {
+						if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance) {
 								ShowTweenLabel ("Insufficient Balance!");
 								return;
 						}

@@ -1358,7 +1358,7 @@ private void updateBetamounts(int[] betson, double amt)
 				ShowTweenLabel ("Max Straight Bet Reached ");
 				return;
 			}
-		if (totalBet > dBalance) {
+		if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance) {
 			ShowTweenLabel ("Insufficient Balance!");
 			return; // No need to double as he cannot. So if he adds for the first time it should say insufficient balance.
 		}

@@ -1547,7 +1547,7 @@ public class SpAm18GameLogic : SpAm18GameManager {
 			return ;
 		}
 
-		if(totalBet > dBalance)
+		if((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
 		{
 			ShowTweenLabel("Insufficient Balance!");
 			return;

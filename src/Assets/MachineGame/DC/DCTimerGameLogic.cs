@@ -1495,7 +1495,7 @@ public class DCTimerGameLogic : DCGameManager {
 			return;
 		}
 		betLimit = 0;
-		if(totalBet > dBalance) {
+		if((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance) {
 			ShowAlert("Insufficient Balance!");
 			return;
 		}

@@ -1647,7 +1647,7 @@ public class ERGameLogic : ERGameManager
 		{
 			ShowTweenLabel("SomeBets Will Reach MaxBet Limit, While Doing Double");
 			return;
-		}else if(totalBet>dBalance){
+		}else if((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance){
 			ShowTweenLabel("Insufficient Balance!");
 			return;
 		}

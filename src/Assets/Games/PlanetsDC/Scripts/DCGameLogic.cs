@@ -1552,7 +1552,7 @@ public class DCGameLogic : DCGameManager
 
 		betLimit = 0;
 
-		if (totalBet > dBalance)
+		if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
 		{
 			ShowTweenLabel("Insufficient Balance!");
 			return;

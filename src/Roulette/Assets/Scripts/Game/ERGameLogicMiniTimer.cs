@@ -1698,7 +1698,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             ShowTweenLabel("Some Bets Will Reach MaxBet Limit, While Doing Double");
             return;
         }
-        if (totalBet > dBalance)
+        if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
         {
             ShowTweenLabel("Insufficient Balance!");
             return;

@@ -1578,7 +1578,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
             ShowTweenLabel("Spot play Reached MaxBet ");
             return;
         }
-        if (totalBet > dBalance)
+        if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
         {
             ShowTweenLabel("Insufficient Balance!");
             return;

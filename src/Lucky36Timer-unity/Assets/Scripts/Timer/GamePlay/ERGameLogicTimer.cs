@@ -1597,7 +1597,7 @@ public class ERGameLogicTimer : ERGameManagerTimer {
 		ShowTweenLabel ("Some Bets Will Reach MaxBet Limit, While Doing Double");
 		return;
 		}
-		if (totalBet>dBalance){
+		if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance){
 		ShowTweenLabel("Insufficient Balance!");
 		return;
 		}
