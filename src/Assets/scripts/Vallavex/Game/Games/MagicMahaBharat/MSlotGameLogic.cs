@@ -319,6 +319,7 @@ public class MSlotGameLogic : MSlotGameManager {
             dBalance -= totalBetAmt;
             balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance);
             Debug.Log("xxxx is: "+getState());
+            bisnewBet = false;
         }
 
         if (totalBetAmt < minTotalBetLimit) {
