@@ -1,4 +1,4 @@
-// The start: plays Unity's part for the scripts. It registers the scenes, runs the player loop and takes typed commands.
+// The host's game loop: plays Unity's part for the scripts. It registers the scenes, runs the player loop and takes typed commands.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

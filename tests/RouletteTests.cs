@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The roulette jobs, run on each game of a family: the untimed game, then the timer and mini timer games.
+	// The roulette tests, run on each game of a family: the untimed game, then the timer and mini timer games.
 	public abstract class RouletteTests
 	{
 		// Lobby tile, scene, the second of the round that closes bets (0 = untimed), lobby category.

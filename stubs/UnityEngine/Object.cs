@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's objects: Object, GameObject, Component, Behaviour, MonoBehaviour (plain, as PLAN.md describes).
+// Stand-in for the Unity engine's objects: Object, GameObject, Component, Behaviour, MonoBehaviour (plain classes).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's physics: no solver. Bodies move by their velocities and gravity, and overlapping
-// bounds raise the trigger and collision messages, as PLAN.md describes.
+// bounds raise the trigger and collision messages.
 using System;
 using System.Collections.Generic;
 using System.Linq;
