@@ -51,8 +51,7 @@ namespace Sfs2X
 				gen = ++generation;
 			}
 			TcpClient c = client;
-			var t = new Thread(() => Run(c, gen, host, port)) { IsBackground = true, Name = "Sfs2X reader" };
-			t.Start();
+			new Thread(() => Run(c, gen, host, port)) { IsBackground = true, Name = "Sfs2X reader" }.Start();
 		}
 
 		void Run(TcpClient c, int gen, string host, int port)

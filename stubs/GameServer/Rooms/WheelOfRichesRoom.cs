@@ -53,7 +53,7 @@ namespace GameServer
 			if (mdos != null && mdos.Size() == 1 && mdos.GetSFSObject(0).ContainsKey("freespin")) { FreeSpin(s); return; }
 			List<Bet> bets = Bet.Read(data);
 			double total = bets.Sum(b => b.Amount);
-			int n = Next ?? Server.Random.Next(39);
+			int n = Next ?? Server.Random.Next(Bonus + 1);
 			Next = null;
 			double win = Win(bets, n);
 			var mr = new SFSObject();
@@ -85,7 +85,7 @@ namespace GameServer
 			int left;
 			if (!freeLeft.TryGetValue(s, out left) || left <= 0) { Server.Log(s.Name + ": no free spins left"); return; }
 			freeLeft[s] = --left;
-			int n = Server.Random.Next(37);
+			int n = Server.Random.Next(FreeSpins);
 			double win = Win(freeBets[s], n);
 			s.Balance += win;
 			var fs = new SFSObject();
