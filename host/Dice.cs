@@ -68,7 +68,7 @@ namespace Host
 				if (e == "AlertBox" || e == "WinScreen") Label(e == "AlertBox" ? "Lbl_AlertMsg" : "Lbl_WinMsg", g.transform).gameObject.AddComponent<UiElement>();
 			}
 			logic.Chips = Obj("Chips", gc, typeof(RectTransform)).transform;
-			foreach (double v in new double[] { 1, 5, 10, 25, 100, 500 })
+			foreach (double v in CardChipValues)
 			{
 				BetRegionChipScript chip = Obj("Chip" + v, logic.Chips, typeof(RectTransform), typeof(Image), typeof(Button), typeof(BetRegionChipScript)).GetComponent<BetRegionChipScript>();
 				chip.ChipValue = v;

@@ -14,8 +14,7 @@ namespace Host
 		{
 			Transform canvas = Canvas();
 			DiceHelpers(canvas);
-			GameObject gc = Obj("GameController", null, typeof(DiceColorLogic), typeof(AudioSource)).Tagged("GameController");
-			DiceColorLogic logic = gc.GetComponent<DiceColorLogic>();
+			DiceColorLogic logic = Obj("GameController", null, typeof(DiceColorLogic), typeof(AudioSource)).Tagged("GameController").GetComponent<DiceColorLogic>();
 			logic.otherScript = Obj("Atlas", null, typeof(BingoAtlas));
 			Set(logic.otherScript.GetComponent<BingoAtlas>(), "Textures", new Texture[] { new Texture2D(1, 1) { name = "refresh" }, new Texture2D(1, 1) { name = "refresh2" } });
 			logic.playerName = Label("PlayerName", canvas);

@@ -14,8 +14,7 @@ namespace Host
 		static void DoubleChance(bool timer)
 		{
 			Transform canvas = Canvas();
-			GameObject logicObj = Obj("GameLogic", null, timer ? typeof(DCTimerGameLogic) : typeof(DCGameLogic), typeof(AudioSource)).Tagged("GameController");
-			DCGameManager logic = logicObj.GetComponent<DCGameManager>();
+			DCGameManager logic = Obj("GameLogic", null, timer ? typeof(DCTimerGameLogic) : typeof(DCGameLogic), typeof(AudioSource)).Tagged("GameController").GetComponent<DCGameManager>();
 			Func<string, UnityAction> bind = m => Wheels.Call(logic, m);
 
 			BingoAtlas atlas = Obj("Atlas", null, typeof(BingoAtlas)).GetComponent<BingoAtlas>();

@@ -10,8 +10,7 @@ namespace Host
 		[Scene("TripleWheel")]
 		static void TripleWheel()
 		{
-			GameObject cam = Obj("Main Camera", null, typeof(Camera), typeof(TW_CloseCam)).Tagged("MainCamera");
-			Set(cam.GetComponent<TW_CloseCam>(), "twCloseCamSpeed", 2f);
+			Set(Obj("Main Camera", null, typeof(Camera), typeof(TW_CloseCam)).Tagged("MainCamera").GetComponent<TW_CloseCam>(), "twCloseCamSpeed", 2f);
 			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas)).transform;
 			GameObject logicObj = Obj("GameLogic", null, typeof(TW_GameLogic), typeof(TW_ShowResults), typeof(AudioSource));
 			TW_GameLogic logic = logicObj.GetComponent<TW_GameLogic>();

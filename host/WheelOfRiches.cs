@@ -109,8 +109,7 @@ namespace Host
 			wheel.results = results;
 			logic.baseWheel = wheel;
 			results.allNumbers = numbers.Select(s => s.transform).Concat(wheel.childObjects.Skip(37)).ToArray();
-			GameObject marker = Obj("ResultMarker", null, typeof(RectTransform), typeof(Image));
-			results.resultsAnim = Prefab(marker).transform;
+			results.resultsAnim = Prefab(Obj("ResultMarker", null, typeof(RectTransform), typeof(Image))).transform;
 
 			// The free-spins wheel: segments named by their spin counts; the cursor's trigger meets the segment the wheel stops on.
 			GameObject fs = Obj("FreeSpins", canvas, typeof(RectTransform), typeof(WheelOfRichesFreeSpinsLogic), typeof(AudioSource));

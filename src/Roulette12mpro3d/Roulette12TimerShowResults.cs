@@ -74,7 +74,7 @@ public class Roulette12TimerShowResults : MonoBehaviour {
 			previewsResult = "         "  + num  + "\n";
 		}
 
-		Transform anim = Instantiate(resultsAnim) as Transform;
+		Transform anim = Instantiate(resultsAnim);
 		anim.SetParent(GameObject.Find("BetRegion").transform);
 
 		anim.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -97,7 +97,7 @@ public class Roulette12TimerShowResults : MonoBehaviour {
 	public void ClearBet() {
 		
 		for (int i = 0; i < allResults.Count; i++) {
-			Destroy(allResults[i].gameObject as GameObject);
+			Destroy(allResults[i].gameObject);
 		}
 
 		allResults.Clear();

@@ -408,7 +408,7 @@ public class Roulette12GameLogic : Roulette12GameManager
             allBets.GetSFSObject(i).PutDouble(betAmount, onPos + amt);
             return;
         }
-        Transform chip = (Transform)Instantiate(chipPlacedPrefab);
+        Transform chip = Instantiate(chipPlacedPrefab);
         chip.SetParent(GameObject.Find("BetRegion").transform);
         chip.localScale = new Vector3(1.5f, 1.5f, 1.5f);
         chip.position = _betCollider.bounds.center;
