@@ -842,6 +842,7 @@ public class SpAm18GameLogic : SpAm18GameManager {
 				}
 			
 				string ballPositon =string.Empty;
+				if("0" == comment.Trim())
 				StartWheelRotation();	
 
 				try
@@ -891,6 +892,8 @@ public class SpAm18GameLogic : SpAm18GameManager {
 					ShowTweenLabel("Internal server problem occured please try again");
 				
 					bIsnewBet = true;
+					bIsWheelRotating = false;
+					isWheelRotating = false;
 					ClearAllBet();
 					ButtonHistory.interactable = true;
 					ButtonRules.interactable = true;
@@ -1235,7 +1238,7 @@ public class SpAm18GameLogic : SpAm18GameManager {
 	{
 		//here check handid param is matching with handlist for wrong entry
 
-		if(handslist.Contains(m_sHandID.Trim()))
+		if(m_sHandID.Trim() != "-----" && handslist.Contains(m_sHandID.Trim()))
 		{
 			
 			ShowTweenLabel("Network Disconnected");
@@ -1544,7 +1547,7 @@ public class SpAm18GameLogic : SpAm18GameManager {
 			return ;
 		}
 
-		if(totalBet > dBalance)
+		if((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
 		{
 			ShowTweenLabel("Insufficient Balance!");
 			return;

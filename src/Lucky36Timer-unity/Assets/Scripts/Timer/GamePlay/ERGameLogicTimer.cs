@@ -1403,6 +1403,7 @@ public class ERGameLogicTimer : ERGameManagerTimer {
 						prevBetTotal = 0;
 						dBalance = dBalance - totalBet;
 						bIsnewBet =  true;
+						bIsInitbet = true;
 						bIsRebetNSpinOn = false;
 					}
 					totalBetLabel.text = "" + totalBet;
@@ -1596,7 +1597,7 @@ public class ERGameLogicTimer : ERGameManagerTimer {
 		ShowTweenLabel ("Some Bets Will Reach MaxBet Limit, While Doing Double");
 		return;
 		}
-		if (totalBet>dBalance){
+		if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance){
 		ShowTweenLabel("Insufficient Balance!");
 		return;
 		}

@@ -278,6 +278,7 @@ public class MSlotGameLogic : MSlotGameManager {
         if (bisnewBet) {
             this.dBalance -= this.totalBetAmt;
         }
+        this.bisnewBet = false;
 
         double removebetamt = double.Parse(inputChipAmount.text);
         if(removebetamt > this.totalBetAmt) {
@@ -318,6 +319,7 @@ public class MSlotGameLogic : MSlotGameManager {
             dBalance -= totalBetAmt;
             balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance);
             Debug.Log("xxxx is: "+getState());
+            bisnewBet = false;
         }
 
         if (totalBetAmt < minTotalBetLimit) {
