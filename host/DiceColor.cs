@@ -16,7 +16,7 @@ namespace Host
 			DiceHelpers(canvas);
 			DiceColorLogic logic = Obj("GameController", null, typeof(DiceColorLogic), typeof(AudioSource)).Tagged("GameController").GetComponent<DiceColorLogic>();
 			logic.otherScript = Obj("Atlas", null, typeof(BingoAtlas));
-			Set(logic.otherScript.GetComponent<BingoAtlas>(), "Textures", new Texture[] { new Texture2D(1, 1) { name = "refresh" }, new Texture2D(1, 1) { name = "refresh2" } });
+			Set(logic.otherScript.GetComponent<BingoAtlas>(), "Textures", new[] { Tex("refresh"), Tex("refresh2") });
 			logic.playerName = Label("PlayerName", canvas);
 			logic.balanceLabel = Label("Balance", canvas);
 			logic.totalBetLabel = Label("TotalBet", canvas);

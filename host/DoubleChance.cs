@@ -89,7 +89,7 @@ namespace Host
 			}
 		}
 
-		static Texture Tex(string name) { return new Texture2D(1, 1) { name = name }; }
+		internal static Texture Tex(string name) { return new Texture2D(1, 1) { name = name }; }
 
 		static DCAllBets DcRegion(string name, Transform board, DCAllBets.BetType type, int min, int max)
 		{

@@ -131,7 +131,7 @@ namespace Host
 			Label("Text", chip.transform);
 			Set(logic, "ChipObj", Prefab(chip).transform); Set(logic, "chipPlacedPrefab", chip.transform);
 			GameObject atlas = Obj("Atlas", null, typeof(BingoAtlas));
-			Set(atlas.GetComponent<BingoAtlas>(), "Textures", new Texture[] { new Texture2D(1, 1) { name = "refresh" }, new Texture2D(1, 1) { name = "refresh2" } });
+			Set(atlas.GetComponent<BingoAtlas>(), "Textures", new[] { Scenes.Tex("refresh"), Scenes.Tex("refresh2") });
 			Set(logic, "otherScript", atlas);
 			Obj("m_CUICamera", null, typeof(Camera));
 			foreach (string l in new[] { "playerIDLabel", "balanceLabel", "totalBetLabel", "winLabel", "paidAmt", "previousResultsLabel", "hid", "ReloginLabel", "alert" })
