@@ -116,6 +116,10 @@ namespace Tests
 				o = p.Do("click EXIT") + p.WaitFor("RealChips: 10000");
 				Assert.Equal("MainMenu", p.Game.SceneName);
 				Assert.Null(System.Linq.Enumerable.Single(p.Server.SessionsOf("alice")).Room);
+				p.Join("TripleWheel");
+				o = p.Do("click Chip5", "click 17", "click SPIN", "click EXIT") + p.WaitFor("RealChips: 10165");
+				Assert.Contains("RealChips: 10165", o);
+				Assert.Null(System.Linq.Enumerable.Single(p.Server.SessionsOf("alice")).Room);
 			}
 		}
 	}

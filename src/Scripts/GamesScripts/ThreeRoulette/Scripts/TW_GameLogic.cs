@@ -284,12 +284,9 @@ public class TW_GameLogic : TW_RouletteGameManager
             alertManager.ShowAlert(AlertManager.AlertTypeEnum.Normal, Constraints.AlertTitle, Constraints.Accept_Refresh_Amount_ALERT);
             return;
         }
-        if (!bIsWheelRotating)
-        {
-            sfxServer.Send(new LeaveRoomRequest());
-            SFSObject outObj = new SFSObject();
-            sfxServer.Send(new ExtensionRequest("getchips", outObj));
-        }
+        sfxServer.Send(new LeaveRoomRequest());
+        SFSObject outObj = new SFSObject();
+        sfxServer.Send(new ExtensionRequest("getchips", outObj));
         sfxServer.RemoveEventListener(SFSEvent.EXTENSION_RESPONSE, OnGameMoveResponse);
         Application.LoadLevel("MainMenu");
     }
