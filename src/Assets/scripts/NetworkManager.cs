@@ -630,7 +630,7 @@ public class NetworkManager : MonoBehaviour
         bool res = true;
         try
         {
-            string url = "http://downloads.gamehost.example/unity3d/" + file;
+            string url = "https://downloads.gamehost.example/unity3d/" + file;
             string path = appPath + "/" + file;
             var uri = new Uri(url);
             HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(uri);
