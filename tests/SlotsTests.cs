@@ -188,7 +188,7 @@ namespace Tests
 						won = true;
 						Assert.Contains("DoubleWin: " + (win * 2).ToString("00.00"), o);
 						Assert.Contains("buttons: Pay lines, <, >, Home, Leave, Help, Back, Red, Black, Collect", p.Do("show"));
-						o = p.Do("click Collect", "wait 0.1", "show");
+						o = p.Do("click Collect") + p.WaitUntil(r => r.Contains("Balance: " + Balance(p).ToString("00.00"))) + p.Do("show");
 						Assert.Contains("sending spin state 1", o);
 					}
 					else
