@@ -77,6 +77,7 @@ namespace Host
 			string arg = w.Length > 1 ? w[1].Trim() : "";
 			Dictionary<Text, string> before = Texts();
 			string scene = Engine.sceneName;
+			Engine.Starts();
 			switch (w[0])
 			{
 				case "click": Click(arg, PointerEventData.InputButton.Left); break;

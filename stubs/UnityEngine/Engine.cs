@@ -116,14 +116,20 @@ namespace UnityEngine
 				if (!b.destroyed && b.isActiveAndEnabled && b.started) Call(b, name, null);
 		}
 
+		// Start for what became active since the last pass; it runs before any Update, so also before the input is read.
+		internal static void Starts()
+		{
+			foreach (MonoBehaviour b in Running())
+				if (!b.started && !b.destroyed && b.isActiveAndEnabled) { b.started = true; Call(b, "Start", null); }
+		}
+
 		// One frame: Start, FixedUpdate and physics, Update, coroutines, LateUpdate, then the end of the frame.
 		internal static void Step()
 		{
 			frameCount++;
 			deltaTime = fixedDeltaTime;
 			time += deltaTime;
-			foreach (MonoBehaviour b in Running())
-				if (!b.started && !b.destroyed && b.isActiveAndEnabled) { b.started = true; Call(b, "Start", null); }
+			Starts();
 			Broadcast("FixedUpdate");
 			Resume(true);
 			Physics.Step();
